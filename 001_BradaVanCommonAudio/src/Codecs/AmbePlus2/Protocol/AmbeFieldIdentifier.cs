@@ -1,0 +1,3 @@
+namespace BradaVan.Common.Audio.Codecs.AmbePlus2.Protocol
+{
+}

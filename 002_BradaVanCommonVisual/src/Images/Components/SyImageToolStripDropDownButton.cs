@@ -1,0 +1,44 @@
+using System.ComponentModel;
+using BradaVan.Common.Visual.Images;
+
+namespace BradaVan.Common.Visual.Images.Components;
+
+public class SyImageToolStripDropDownButton : ToolStripDropDownButton
+{
+    private string _imageName;
+
+    public SyImageToolStripDropDownButton()
+    {
+    }
+
+    public SyImageToolStripDropDownButton(string text) : base(text)
+    {
+    }
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public new Image Image
+    {
+        get => base.Image;
+        set => base.Image = value;
+    }
+
+    public string ImageName
+    {
+        get => _imageName;
+        set
+        {
+            _imageName = value;
+            // Fixed size of 16 wide, height 0 and crop 1, so it renders 18 wide and trims to 16. A
+            // null name gives the error image.
+            var bitmap = BradaVanImages.GetBitmap(value, 16, 0, 1);
+
+            if (bitmap == null)
+            {
+                Image = null;
+                return;
+            }
+
+            Image = bitmap;
+        }
+    }
+}

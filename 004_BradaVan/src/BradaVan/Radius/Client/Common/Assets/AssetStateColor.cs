@@ -1,0 +1,10 @@
+namespace BradaVan.Radius.Client.Common.Assets
+{
+    public enum AssetStateColor
+    {
+        Idle,
+        Selected,
+        Transmitting,
+        Receiving,
+    }
+}

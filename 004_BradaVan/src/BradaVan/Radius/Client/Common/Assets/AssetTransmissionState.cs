@@ -1,0 +1,9 @@
+namespace BradaVan.Radius.Client.Common.Assets
+{
+    public enum AssetTransmissionState
+    {
+        Idle,
+        Receiving,
+        Transmitting,
+    }
+}

@@ -1,0 +1,7 @@
+namespace BradaVan.Radius.Client.Common.Media
+{
+    interface IRtpProcessor
+    {
+        void ProcessRtpPacket(RtpPacket rtpPacket);
+    }
+}

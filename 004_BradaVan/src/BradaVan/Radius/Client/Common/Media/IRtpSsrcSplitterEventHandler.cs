@@ -1,0 +1,10 @@
+using BradaVan.Global.Log;
+
+namespace BradaVan.Radius.Client.Common.Media
+{
+    interface IRtpSsrcSplitterEventHandler
+    {
+        void RtpDepayloaderAdded(int ssrc, RtpDepayloader depayloader);
+        void RtpDepayloaderRemoved(int ssrc);
+    }
+}

@@ -1,0 +1,9 @@
+using BradaVan.Radius.Client.Common.Users;
+
+namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
+{
+    public interface IUserIdProvider
+    {
+        UserId UserId { get; }
+    }
+}

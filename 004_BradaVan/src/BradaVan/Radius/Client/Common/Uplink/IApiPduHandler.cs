@@ -1,0 +1,7 @@
+namespace BradaVan.Radius.Client.Common.Uplink
+{
+    public interface IApiPduHandler
+    {
+        void HandlePdu(IApiPduHandler sender, ApiPdu pdu);
+    }
+}

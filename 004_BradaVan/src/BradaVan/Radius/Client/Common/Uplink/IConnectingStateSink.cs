@@ -1,0 +1,10 @@
+namespace BradaVan.Radius.Client.Common.Uplink
+{
+    public interface IConnectingStateSink
+    {
+        void Connecting();
+        void Connected();
+        void Disconnected();
+    }
+
+}

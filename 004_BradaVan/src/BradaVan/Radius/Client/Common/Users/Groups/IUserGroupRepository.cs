@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using BradaVan.Global.Log;
+using BradaVan.Common.Visual.MVVM;
+
+namespace BradaVan.Radius.Client.Common.Users.Groups
+{
+    public interface IUserGroupRepository : IGenericRepository<UserGroupUpdatedEventArgs, UserGroupVM, UserGroupId>, IDisposable
+    {
+        void PopulateGroups(IEnumerable<UserGroup> groups);
+        Task Create(UserGroup dto);
+        Task Update(UserGroup dto);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Threading.Tasks;
+using BradaVan.Global.Log;
+using BradaVan.Radius.Client.Common.Sites;
+using BradaVan.Radius.Client.Common.Users.Groups;
+using BradaVan.Radius.Client.Common.Users.Profiles;
+using BradaVan.Common.Visual.MVVM;
+using EventHandler = System.EventHandler;
+
+namespace BradaVan.Radius.Client.Common.Users
+{
+    public interface IUserRepository : IGenericRepository<UserUpdatedEventArgs, UserVM, UserId>
+    {
+        IUserGroupRepository UserGroups { get; }
+        IUserProfileRepository UserProfiles { get; }
+        Task Create(User dto);
+        Task Update(User dto);
+    }
+}

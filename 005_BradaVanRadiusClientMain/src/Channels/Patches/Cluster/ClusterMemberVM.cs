@@ -1,0 +1,13 @@
+using BradaVan.Radius.Client.Common.Channels;
+using BradaVan.Radius.Client.Main.Channels.Assets;
+using BradaVan.Radius.Client.Main.Commands.Core;
+
+namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
+{
+    /// <summary>
+    /// Member wrapper type used by cluster channels; adds nothing to its base.
+    /// </summary>
+    public class ClusterMemberVM : ChannelMemberWrapperVM
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+using BradaVan.Radius.Client.Main.Core.Settings;
+
+namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster;
+
+public partial class ClusterMemberView
+{
+    /// <summary>
+    /// Plain member view; only loads its markup.
+    /// </summary>
+    public ClusterMemberView()
+    {
+        InitializeComponent();
+    }
+}

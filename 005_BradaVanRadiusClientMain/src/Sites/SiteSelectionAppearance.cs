@@ -1,0 +1,12 @@
+using BradaVan.Common.Audio.GUI.AudioSettings;
+
+namespace BradaVan.Radius.Client.Main.Sites
+{
+    public class SiteSelectionAppearance
+    {
+        /// <summary>
+        /// Site id 1 is selected until another value is set.
+        /// </summary>
+        public int SelectedSiteId { get; set; } = 1;
+    }
+}
