@@ -3,6 +3,13 @@ using System.Threading.Tasks;
 namespace BradaVan.Global.Performance
 {
     /// <summary>
+    /// One granted slot; disposing ends the activity.
+    /// </summary>
+    public interface IRateLimitActivity : System.IDisposable
+    {
+    }
+
+    /// <summary>
     /// EnterActivity blocks and the async form awaits until a slot is granted.
     /// </summary>
     public interface IRateLimit

@@ -104,6 +104,26 @@ public static class BufferExtensions
     }
 
     /// <summary>
+    /// Performs a simple search forwards in a buffer.
+    /// </summary>
+    /// <typeparam name="T">The type of the buffer.</typeparam>
+    /// <param name="buffer">The buffer to search in.</param>
+    /// <param name="search">The sub-buffer to search for.</param>
+    /// <param name="startOffset">The offset to start searching at.</param>
+    /// <returns>The index of the first occurrence of the sub-buffer, or -1 if not found.</returns>
+    public static int SimpleSearch<T>(this T[] buffer, T[] search, int startOffset = 0)
+    {
+        for (var bufferIndex = startOffset; bufferIndex <= buffer.Length - search.Length; bufferIndex++)
+        {
+            if (search.SequenceEqual(buffer.GetSubset(bufferIndex, search.Length)))
+            {
+                return bufferIndex;
+            }
+        }
+        return -1;
+    }
+
+    /// <summary>
     /// Performs a simple search backwards in a buffer.
     /// </summary>
     /// <typeparam name="T">The type of the buffer.</typeparam>

@@ -373,9 +373,9 @@ public class Log
             var foundHighPriority = false;
             using (new SafeMetadataContext())
             {
-                // Only entries of High priority or above are written; the header appears only if
+                // Only entries of Essential priority are written; the header appears only if
                 // at least one exists.
-                foreach (var entry in hdm.CollectDiagnosticMetadata().ToArray().Where(m => m.Priority >= DiagnosticDataPriority.High))
+                foreach (var entry in hdm.CollectDiagnosticMetadata().ToArray().Where(m => m.Priority >= DataPointPriority.Essential))
                 {
                     if (!foundHighPriority)
                     {
@@ -531,7 +531,7 @@ public class Log
                 MaxNumberOfFiles = 50,
                 MaxMessagesInMemoryQueue = 10000,
                 
-                LogFolder = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\Log",
+                LogFolder = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "Log"),
                 FileName = procName,
                 FlushEveryLine = false
             };

@@ -25,6 +25,7 @@ namespace BradaVan.Global.Tools
         LogSender _logSender;
         int _instanceCnt;
         LogFile _currentFile;
+        string _currentFolder;
         bool _error;
         bool _isDisposed;
 
@@ -71,8 +72,16 @@ namespace BradaVan.Global.Tools
             if (_isDisposed)
                 return;
 
+            // A file opened before the folder was changed is left for one in the new folder.
+            if (_currentFile != null && _currentFolder != LogFolder)
+            {
+                _currentFile.Dispose();
+                _currentFile = null;
+            }
+
             if (_currentFile == null)
             {
+                _currentFolder = LogFolder;
                 OpenLastFile();
             }
 
@@ -263,9 +272,9 @@ namespace BradaVan.Global.Tools
         }
 
         /// <summary>
-        /// Guarantees exactly one trailing backslash so names can be appended directly.
+        /// Guarantees exactly one trailing separator so names can be appended directly.
         /// </summary>
-        string LogFolder => _cfg.LogFolder.TrimEnd('\\') + "\\";
+        string LogFolder => _cfg.LogFolder.TrimEnd('\\', DirectorySeparatorChar) + DirectorySeparatorChar;
 
         public void LoadConfigFromFile(bool createIfNotExist)
         {
@@ -273,10 +282,10 @@ namespace BradaVan.Global.Tools
             // On first run the current settings are saved as the file and left unchanged.
             if (createIfNotExist && !File.Exists(path))
             {
-                XmlConfigFile.Save(path, _cfg);
+                XmlConfigFile.Save(path, _cfg, false);
                 return;
             }
-            var newCfg = XmlConfigFile.Load(_cfg, path);
+            var newCfg = XmlConfigFile.Load(_cfg, path, false, false);
 
             _cfg.MaxNumberOfFiles = newCfg.MaxNumberOfFiles;
             _cfg.MaxMessagesInMemoryQueue = newCfg.MaxMessagesInMemoryQueue;

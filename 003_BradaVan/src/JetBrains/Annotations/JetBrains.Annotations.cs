@@ -233,4 +233,29 @@ namespace JetBrains.Annotations {
     public sealed class RazorSectionAttribute : Attribute
     {
     }
+
+    /// <summary>
+    /// Marks a value that is never null.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter | AttributeTargets.Property |
+        AttributeTargets.Delegate | AttributeTargets.Field)]
+    public sealed class NotNullAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks a parameter or method that refers to a file or view path.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method | AttributeTargets.Parameter)]
+    public class PathReferenceAttribute : Attribute
+    {
+    }
+
+    /// <summary>
+    /// Marks a method that raises PropertyChanged for the property named by its argument.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
 }

@@ -4,6 +4,13 @@ using System.Diagnostics;
 namespace BradaVan.Global.Performance.Counters
 {
     /// <summary>
+    /// Base of every counter; disposing releases it.
+    /// </summary>
+    public interface IPerformanceCounter : IDisposable
+    {
+    }
+
+    /// <summary>
     /// Creates a named instance of a multi-instance counter.
     /// </summary>
     public interface IMultiInstance<out TCounter>
