@@ -16,6 +16,12 @@ namespace BradaVan.Common.Audio
         AudioALawStereo = 7,
         Audio16K16PcmMono = 8,
         Audio16K16PcmStereo = 9,
+        // 11025 Hz 16-bit mono PCM, the sound effects' format.
+        Wav11025 = 10,
+        // The Radius media path is 16 kHz 16-bit PCM: the player plays the mix in stereo (20 ms
+        // blocks), the recorder captures mono.
+        RadiusPcm16Khz16Bit20Ms = Audio16K16PcmStereo,
+        RadiusPcm16Khz16Bit5Ms = Audio16K16PcmMono,
         Multimedia = 50,
         Unknown = 255
     }

@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace BradaVan.Common.Audio;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using BradaVan.Global.Tools;
 using BradaVan.Common.Ssi;

@@ -1,3 +1,5 @@
+using System;
+
 namespace BradaVan.Common.Audio.Utils;
 
 /// <summary>

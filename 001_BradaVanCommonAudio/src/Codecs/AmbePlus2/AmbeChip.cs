@@ -232,9 +232,9 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2
 
             // Responses to channel-tagged requests start with a channel field, followed by the actual field.
             fi = pkt.Fields[0].Id;
-            if (pkt.Fields.Length != 0 && pkt.Fields[0].Id >= AmbeFieldIdentifier.CHAN0 && pkt.Fields[0].Id <= AmbeFieldIdentifier.CHAN2)
+            if (pkt.Fields.Length != 0 && pkt.Fields[0].Id >= AmbeFieldIdentifier.PKT_CHANNEL0 && pkt.Fields[0].Id <= AmbeFieldIdentifier.PKT_CHANNEL2)
             {
-                chan = (int)pkt.Fields[0].Id - (int)AmbeFieldIdentifier.CHAN0;
+                chan = (int)pkt.Fields[0].Id - (int)AmbeFieldIdentifier.PKT_CHANNEL0;
                 fi = pkt.Fields[1].Id;
             }
 

@@ -1,4 +1,3 @@
-using BradaVan.Global.Exceptions;
 using BradaVan.Global.Tools;
 
 using System;

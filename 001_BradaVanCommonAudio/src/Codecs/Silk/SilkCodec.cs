@@ -5,7 +5,8 @@ using BradaVan.Common.Audio.WaveFile.Hash;
 using BradaVan.Global.ExtensionClasses;
 using BradaVan.Global.FileIO;
 using BradaVan.Global.Tools;
-using File=BradaVan.Global.FileIO.File;
+using System;
+using System.IO;
 
 namespace BradaVan.Common.Audio.Codecs.Silk;
 

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Text;
 using BradaVan.Common.Audio.WaveFile;
 using BradaVan.Global.Tools;

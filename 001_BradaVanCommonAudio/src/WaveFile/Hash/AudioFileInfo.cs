@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using BradaVan.Global.Tools;
 
 namespace BradaVan.Common.Audio.WaveFile.Hash;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BradaVan.Global.Tools;
 
 namespace BradaVan.Common.Audio.WaveFile.Hash;

@@ -1,3 +1,5 @@
+using System;
+
 namespace BradaVan.Common.Audio.WaveFile.Hash;
 
 internal class NullHashCalculator : IHashCalculator

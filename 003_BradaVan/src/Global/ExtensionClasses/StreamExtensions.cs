@@ -60,6 +60,11 @@ namespace BradaVan.Global.ExtensionClasses
             return new Guid(s.ReadExactly(16));
         }
 
+        public static bool AtEof(this Stream s)
+        {
+            return s.Position >= s.Length;
+        }
+
         private static byte[] ReadExactly(this Stream s, int count)
         {
             var buffer = new byte[count];

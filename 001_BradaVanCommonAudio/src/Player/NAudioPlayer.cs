@@ -12,16 +12,29 @@ namespace BradaVan.Common.Audio.Player
     /// Plays raw samples through WaveOut from a BufferedWaveProvider. The format is fixed at
     /// Initialize.
     /// </summary>
-    public class NGenericAudioPlayer : IAudioPlayer, IDisposable
+    public class NAudioPlayer : IAudioPlayer, IDisposable
     {
         private readonly object _lock = new object();
 
-        private string deviceIDFromCHW = "";
+        // null until the first Initialize, so a first call with an empty ID opens the default output.
+        private string deviceIDFromCHW = null;
 
         WaveOut _waveOut = null;
         BufferedWaveProvider _bwp = null;
 
         LogSource LS = LogSource.CreateDefault();
+
+        private TimeSpan _playbackBufferSize = TimeSpan.FromSeconds(5);
+
+        /// <summary>
+        /// Opens the default output (empty device ID) at full volume with a playback buffer of the
+        /// given length.
+        /// </summary>
+        public void Initialize(ContentFormat format, TimeSpan playbackBufferSize)
+        {
+            _playbackBufferSize = playbackBufferSize;
+            Initialize(format, "", 0, 65520, 65520, 65520);
+        }
 
         public void Initialize(ContentFormat format, string deviceID, int audioCompression,
                         uint volLevelFirst, uint volLevelSecond, uint volLevelThird)
@@ -62,6 +75,14 @@ namespace BradaVan.Common.Audio.Player
                     case ContentFormat.Audio16K16PcmMono:
                         waveFormat = WaveFormat.CreateCustomFormat(
                             WaveFormatEncoding.Pcm, 16000, 1, 32000, 2, 16);
+                        break;
+                    case ContentFormat.Audio16K16PcmStereo:
+                        waveFormat = WaveFormat.CreateCustomFormat(
+                            WaveFormatEncoding.Pcm, 16000, 2, 64000, 4, 16);
+                        break;
+                    case ContentFormat.Wav11025:
+                        waveFormat = WaveFormat.CreateCustomFormat(
+                            WaveFormatEncoding.Pcm, 11025, 1, 22050, 2, 16);
                         break;
 
                     case ContentFormat.Audio8K16PcmMono:
@@ -125,7 +146,7 @@ namespace BradaVan.Common.Audio.Player
                 #endregion
 
                 // With no match, device 0 is used. With no output devices, the method returns with
-                // _waveOut null, and PlayAudioSamples will then throw.
+                // _waveOut and _bwp null, and PlayAudioSamples then drops the samples.
                 if (!bFoundDevice)
                 {
                     if (waveoutDeviceCount == 0)
@@ -151,7 +172,8 @@ namespace BradaVan.Common.Audio.Player
                     // producer faster than playback loses audio.
                     _bwp = new BufferedWaveProvider(waveFormat)
                     {
-                        DiscardOnBufferOverflow = true
+                        DiscardOnBufferOverflow = true,
+                        BufferDuration = _playbackBufferSize
                     };
 
                     _waveOut.Init(_bwp);
@@ -209,11 +231,11 @@ namespace BradaVan.Common.Audio.Player
         }
 
         /// <summary>
-        /// Requires Initialize to have created _bwp. This call does not take _lock.
+        /// Drops the samples until Initialize has created _bwp. This call does not take _lock.
         /// </summary>
         public void PlayAudioSamples(byte[] sampleBuffer)
         {
-            _bwp.AddSamples(sampleBuffer, 0, sampleBuffer.Length);
+            _bwp?.AddSamples(sampleBuffer, 0, sampleBuffer.Length);
         }
     }
 }
