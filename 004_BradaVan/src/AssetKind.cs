@@ -10,6 +10,8 @@ public enum AssetKind {
   [pbr::OriginalName("Unknown")] Unknown = 0,
   [pbr::OriginalName("User")] User = 1,
   [pbr::OriginalName("Device")] Device = 2,
+  /// <summary>Radios are the device assets: an alias of Device for the asset picker.</summary>
+  [pbr::OriginalName("Device", PreferredAlias = false)] USERRadio = 2,
 }
 #endregion
 

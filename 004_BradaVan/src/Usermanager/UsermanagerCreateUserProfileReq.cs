@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Usermanager {
 
   /// <summary>    创建用户接入配置    req    </summary>
        public sealed class UsermanagerCreateUserProfileReq : pb::IMessage<UsermanagerCreateUserProfileReq>
@@ -17,10 +16,10 @@ namespace Usermanager {
             /// </summary>
             private pb::UnknownFieldSet _unknownFields;
             public const int CommonFieldNumber = 1;
-            private global::Common.CommonReq common_;
+            private global::CommonReq common_;
 
             public const int UserProfileFieldNumber = 2;
-            private global::Usermanager.UserProfile userProfile_;
+            private global::UserProfile userProfile_;
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
       public static pb::MessageParser<UsermanagerCreateUserProfileReq> Parser { get { return _parser; } }
@@ -56,7 +55,7 @@ namespace Usermanager {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public global::Common.CommonReq Common {
+      public global::CommonReq Common {
         get { return common_; }
         set {
           common_ = value;
@@ -64,7 +63,7 @@ namespace Usermanager {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public global::Usermanager.UserProfile UserProfile {
+      public global::UserProfile UserProfile {
         get { return userProfile_; }
         set {
           // Setting null removes the profile from the encoded output. No check is made here.
@@ -149,7 +148,7 @@ namespace Usermanager {
         }
         if (other.common_ != null) {
           if (common_ == null) {
-            Common = new global::Common.CommonReq();
+            Common = new global::CommonReq();
           }
           Common.MergeFrom(other.Common);
         }
@@ -157,7 +156,7 @@ namespace Usermanager {
         // instance is kept along with any fields that other leaves unset.
         if (other.userProfile_ != null) {
           if (userProfile_ == null) {
-            UserProfile = new global::Usermanager.UserProfile();
+            UserProfile = new global::UserProfile();
           }
           UserProfile.MergeFrom(other.UserProfile);
         }
@@ -174,7 +173,7 @@ namespace Usermanager {
               break;
             case 10: {
               if (common_ == null) {
-                Common = new global::Common.CommonReq();
+                Common = new global::CommonReq();
               }
               input.ReadMessage(Common);
               break;
@@ -183,7 +182,7 @@ namespace Usermanager {
               // The profile is created only once, so repeated occurrences of field 2 in one stream
               // are merged together.
               if (userProfile_ == null) {
-                UserProfile = new global::Usermanager.UserProfile();
+                UserProfile = new global::UserProfile();
               }
               input.ReadMessage(UserProfile);
               break;
@@ -200,6 +199,5 @@ namespace Usermanager {
       return new UsermanagerCreateUserProfileReq();
     });
   }
-}
 
 #endregion Designer generated code

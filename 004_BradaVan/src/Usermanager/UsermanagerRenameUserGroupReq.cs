@@ -4,7 +4,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Usermanager {
 
   /// <summary>    修改用户组名称    req    </summary>
        public sealed class UsermanagerRenameUserGroupReq : pb::IMessage<UsermanagerRenameUserGroupReq>, pb::IDeepCloneable<UsermanagerRenameUserGroupReq> {
@@ -14,7 +13,7 @@ namespace Usermanager {
             /// </summary>
             private pb::UnknownFieldSet _unknownFields;
             public const int CommonFieldNumber = 1;
-            private global::Common.CommonReq common_;
+            private global::CommonReq common_;
 
             public const int UserGroupIdFieldNumber = 2;
             private long userGroupId_;
@@ -28,7 +27,7 @@ namespace Usermanager {
       public static pbr::MessageDescriptor Descriptor {
         // Index 12 must match this message's position in the Usermanager descriptor. A wrong index
         // gives reflection and diagnostic JSON the wrong schema.
-        get { return global::Usermanager.UsermanagerReflection.Descriptor.MessageTypes[12]; }
+        get { return global::UsermanagerReflection.Descriptor.MessageTypes[12]; }
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -56,7 +55,7 @@ namespace Usermanager {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public global::Common.CommonReq Common {
+      public global::CommonReq Common {
         get { return common_; }
         set {
           common_ = value;
@@ -170,7 +169,7 @@ namespace Usermanager {
         }
         if (other.common_ != null) {
           if (common_ == null) {
-            Common = new global::Common.CommonReq();
+            Common = new global::CommonReq();
           }
           Common.MergeFrom(other.Common);
         }
@@ -198,7 +197,7 @@ namespace Usermanager {
               // If field 1 repeats on the wire, it merges into the existing Common instead of
               // replacing it.
               if (common_ == null) {
-                Common = new global::Common.CommonReq();
+                Common = new global::CommonReq();
               }
               input.ReadMessage(Common);
               break;
@@ -219,6 +218,5 @@ namespace Usermanager {
       return new UsermanagerRenameUserGroupReq();
     });
   }
-}
 
 #endregion Designer generated code

@@ -4,7 +4,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Usermanager {
 
   /// <summary>    修改用户组名称    evt    </summary>
        public sealed class UsermanagerUserGroupUpdatedEvt : pb::IMessage<UsermanagerUserGroupUpdatedEvt>, pb::IDeepCloneable<UsermanagerUserGroupUpdatedEvt> {
@@ -14,10 +13,10 @@ namespace Usermanager {
             /// </summary>
             private pb::UnknownFieldSet _unknownFields;
             public const int CommonFieldNumber = 1;
-            private global::Common.CommonEvt common_;
+            private global::CommonEvt common_;
 
             public const int UpdatedUserGroupFieldNumber = 2;
-            private global::Usermanager.UserGroup updatedUserGroup_;
+            private global::UserGroup updatedUserGroup_;
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
       public static pb::MessageParser<UsermanagerUserGroupUpdatedEvt> Parser { get { return _parser; } }
@@ -26,7 +25,7 @@ namespace Usermanager {
       public static pbr::MessageDescriptor Descriptor {
         // Index 13 must match this message's position in the Usermanager descriptor, or reflection
         // and diagnostic JSON use the wrong schema.
-        get { return global::Usermanager.UsermanagerReflection.Descriptor.MessageTypes[13]; }
+        get { return global::UsermanagerReflection.Descriptor.MessageTypes[13]; }
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -53,7 +52,7 @@ namespace Usermanager {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public global::Common.CommonEvt Common {
+      public global::CommonEvt Common {
         get { return common_; }
         set {
           common_ = value;
@@ -61,7 +60,7 @@ namespace Usermanager {
       }
 
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-      public global::Usermanager.UserGroup UpdatedUserGroup {
+      public global::UserGroup UpdatedUserGroup {
         get { return updatedUserGroup_; }
         set {
           // Null is accepted and means the field is absent. It is then left out of WriteTo,
@@ -146,7 +145,7 @@ namespace Usermanager {
         }
         if (other.common_ != null) {
           if (common_ == null) {
-            Common = new global::Common.CommonEvt();
+            Common = new global::CommonEvt();
           }
           Common.MergeFrom(other.Common);
         }
@@ -154,7 +153,7 @@ namespace Usermanager {
         // it, so fields unset in other keep their current values.
         if (other.updatedUserGroup_ != null) {
           if (updatedUserGroup_ == null) {
-            UpdatedUserGroup = new global::Usermanager.UserGroup();
+            UpdatedUserGroup = new global::UserGroup();
           }
           UpdatedUserGroup.MergeFrom(other.UpdatedUserGroup);
         }
@@ -172,7 +171,7 @@ namespace Usermanager {
               break;
             case 10: {
               if (common_ == null) {
-                Common = new global::Common.CommonEvt();
+                Common = new global::CommonEvt();
               }
               input.ReadMessage(Common);
               break;
@@ -181,7 +180,7 @@ namespace Usermanager {
               // If field 2 occurs more than once in the input, later occurrences merge into the
               // same UserGroup instead of discarding the earlier one.
               if (updatedUserGroup_ == null) {
-                UpdatedUserGroup = new global::Usermanager.UserGroup();
+                UpdatedUserGroup = new global::UserGroup();
               }
               input.ReadMessage(UpdatedUserGroup);
               break;
@@ -194,6 +193,5 @@ namespace Usermanager {
       return new UsermanagerUserGroupUpdatedEvt();
     });
   }
-}
 
 #endregion Designer generated code

@@ -1,8 +1,6 @@
 using pb = global::Google.Protobuf;
 using pbr = global::Google.Protobuf.Reflection;
 
-namespace LanvaVia.API
-{
     /// <summary>
     ///  Holder for all API PDUs
     /// </summary>
@@ -23,7 +21,7 @@ namespace LanvaVia.API
           // Index 10 selects this type from the file descriptor's message list by declaration
           // position. It must be kept in step with the order of messages described by
           // AuthReflection.
-          get { return global::LanvaVia.API.AuthReflection.Descriptor.MessageTypes[10]; }
+          get { return global::AuthReflection.Descriptor.MessageTypes[10]; }
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -725,4 +723,3 @@ namespace LanvaVia.API
         }
     }
 
-}

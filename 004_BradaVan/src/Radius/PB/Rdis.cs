@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Radius.PB {
 
 #region Messages
 /// <summary>
@@ -24,7 +23,7 @@ public sealed class RdisChannelRadioParameters : pb::IMessage<RdisChannelRadioPa
     // The index must equal this message's position in the message list of
     // RdisReflection.Descriptor. If that list is reordered without changing the index, reflection
     // and JSON output describe another message.
-    get { return global::Radius.PB.RdisReflection.Descriptor.MessageTypes[10]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[10]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -264,7 +263,7 @@ public sealed class RdisChannelRemoteParameters : pb::IMessage<RdisChannelRemote
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::Radius.PB.RdisReflection.Descriptor.MessageTypes[11]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[11]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -399,7 +398,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::Radius.PB.RdisReflection.Descriptor.MessageTypes[12]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[12]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -457,12 +456,12 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
   /// <summary>Field number for the "RadioPortMode" field.</summary>
   public const int RadioPortModeFieldNumber = 3;
   /// <summary>
-  /// RdisRadioPortModeAudioIo is the default. A port in this mode sends no mode bytes and reads
+  /// Invalid (0) is the default. A port in this mode sends no mode bytes and reads
   /// back as this mode.
   /// </summary>
-  private global::Radius.PB.RdisRadioPortMode radioPortMode_ = global::Radius.PB.RdisRadioPortMode.RdisRadioPortModeAudioIo;
+  private global::RdisRadioPortMode radioPortMode_ = global::RdisRadioPortMode.Invalid;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public global::Radius.PB.RdisRadioPortMode RadioPortMode {
+  public global::RdisRadioPortMode RadioPortMode {
     get { return radioPortMode_; }
     set {
       radioPortMode_ = value;
@@ -482,9 +481,9 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
 
   /// <summary>Field number for the "GeneralParameters" field.</summary>
   public const int GeneralParametersFieldNumber = 10;
-  private global::Radius.PB.RdisChannelGeneralParameters generalParameters_;
+  private global::RdisChannelGeneralParameters generalParameters_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public global::Radius.PB.RdisChannelGeneralParameters GeneralParameters {
+  public global::RdisChannelGeneralParameters GeneralParameters {
     get { return generalParameters_; }
     set {
       // Null means absent. An empty instance is not the same thing: it is serialized, and Equals
@@ -495,9 +494,9 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
 
   /// <summary>Field number for the "RadioParameters" field.</summary>
   public const int RadioParametersFieldNumber = 11;
-  private global::Radius.PB.RdisChannelRadioParameters radioParameters_;
+  private global::RdisChannelRadioParameters radioParameters_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public global::Radius.PB.RdisChannelRadioParameters RadioParameters {
+  public global::RdisChannelRadioParameters RadioParameters {
     get { return radioParameters_; }
     set {
       radioParameters_ = value;
@@ -506,9 +505,9 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
 
   /// <summary>Field number for the "RemoteParameters" field.</summary>
   public const int RemoteParametersFieldNumber = 12;
-  private global::Radius.PB.RdisChannelRemoteParameters remoteParameters_;
+  private global::RdisChannelRemoteParameters remoteParameters_;
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public global::Radius.PB.RdisChannelRemoteParameters RemoteParameters {
+  public global::RdisChannelRemoteParameters RemoteParameters {
     get { return remoteParameters_; }
     set {
       remoteParameters_ = value;
@@ -544,7 +543,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
     int hash = 1;
     if (Id != 0) hash ^= Id.GetHashCode();
     if (Name.Length != 0) hash ^= Name.GetHashCode();
-    if (RadioPortMode != global::Radius.PB.RdisRadioPortMode.RdisRadioPortModeAudioIo) hash ^= RadioPortMode.GetHashCode();
+    if (RadioPortMode != global::RdisRadioPortMode.Invalid) hash ^= RadioPortMode.GetHashCode();
     if (OldRemoteIp.Length != 0) hash ^= OldRemoteIp.GetHashCode();
     if (generalParameters_ != null) hash ^= GeneralParameters.GetHashCode();
     if (radioParameters_ != null) hash ^= RadioParameters.GetHashCode();
@@ -575,7 +574,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
       output.WriteRawTag(18);
       output.WriteString(Name);
     }
-    if (RadioPortMode != global::Radius.PB.RdisRadioPortMode.RdisRadioPortModeAudioIo) {
+    if (RadioPortMode != global::RdisRadioPortMode.Invalid) {
       output.WriteRawTag(24);
       output.WriteEnum((int) RadioPortMode);
     }
@@ -611,7 +610,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
     if (Name.Length != 0) {
       size += 1 + pb::CodedOutputStream.ComputeStringSize(Name);
     }
-    if (RadioPortMode != global::Radius.PB.RdisRadioPortMode.RdisRadioPortModeAudioIo) {
+    if (RadioPortMode != global::RdisRadioPortMode.Invalid) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) RadioPortMode);
     }
     if (OldRemoteIp.Length != 0) {
@@ -634,7 +633,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
 
   /// <summary>
   /// Scalars follow the same rule as in the nested messages. Nonzero numbers, nonempty strings and
-  /// a mode other than RdisRadioPortModeAudioIo overwrite, while defaults are ignored. Nested
+  /// a mode other than Invalid overwrite, while defaults are ignored. Nested
   /// parameters are merged field by field into the existing objects rather than replaced.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -648,7 +647,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
     if (other.Name.Length != 0) {
       Name = other.Name;
     }
-    if (other.RadioPortMode != global::Radius.PB.RdisRadioPortMode.RdisRadioPortModeAudioIo) {
+    if (other.RadioPortMode != global::RdisRadioPortMode.Invalid) {
       RadioPortMode = other.RadioPortMode;
     }
     if (other.OldRemoteIp.Length != 0) {
@@ -657,19 +656,19 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
     if (other.generalParameters_ != null) {
       // Merges into a fresh instance, so this message never shares the nested object with other.
       if (generalParameters_ == null) {
-        GeneralParameters = new global::Radius.PB.RdisChannelGeneralParameters();
+        GeneralParameters = new global::RdisChannelGeneralParameters();
       }
       GeneralParameters.MergeFrom(other.GeneralParameters);
     }
     if (other.radioParameters_ != null) {
       if (radioParameters_ == null) {
-        RadioParameters = new global::Radius.PB.RdisChannelRadioParameters();
+        RadioParameters = new global::RdisChannelRadioParameters();
       }
       RadioParameters.MergeFrom(other.RadioParameters);
     }
     if (other.remoteParameters_ != null) {
       if (remoteParameters_ == null) {
-        RemoteParameters = new global::Radius.PB.RdisChannelRemoteParameters();
+        RemoteParameters = new global::RdisChannelRemoteParameters();
       }
       RemoteParameters.MergeFrom(other.RemoteParameters);
     }
@@ -695,7 +694,7 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
         case 24: {
           // The cast does not check that the number is a declared member, so a mode value this
           // build does not know is kept as is and written back unchanged.
-          RadioPortMode = (global::Radius.PB.RdisRadioPortMode) input.ReadEnum();
+          RadioPortMode = (global::RdisRadioPortMode) input.ReadEnum();
           break;
         }
         case 34: {
@@ -706,21 +705,21 @@ public sealed class RdisRadioPort : pb::IMessage<RdisRadioPort>
         // from the earlier ones instead of replacing it.
         case 82: {
           if (generalParameters_ == null) {
-            GeneralParameters = new global::Radius.PB.RdisChannelGeneralParameters();
+            GeneralParameters = new global::RdisChannelGeneralParameters();
           }
           input.ReadMessage(GeneralParameters);
           break;
         }
         case 90: {
           if (radioParameters_ == null) {
-            RadioParameters = new global::Radius.PB.RdisChannelRadioParameters();
+            RadioParameters = new global::RdisChannelRadioParameters();
           }
           input.ReadMessage(RadioParameters);
           break;
         }
         case 98: {
           if (remoteParameters_ == null) {
-            RemoteParameters = new global::Radius.PB.RdisChannelRemoteParameters();
+            RemoteParameters = new global::RdisChannelRemoteParameters();
           }
           input.ReadMessage(RemoteParameters);
           break;
@@ -743,7 +742,7 @@ public sealed class RdisRadioPortConfiguration : pb::IMessage<RdisRadioPortConfi
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static pbr::MessageDescriptor Descriptor {
-    get { return global::Radius.PB.RdisReflection.Descriptor.MessageTypes[13]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[13]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -774,14 +773,14 @@ public sealed class RdisRadioPortConfiguration : pb::IMessage<RdisRadioPortConfi
   /// Tag 10 is field 1 with wire type 2. Each port is written as its own tag, length and body
   /// record.
   /// </summary>
-  private static readonly pb::FieldCodec<global::Radius.PB.RdisRadioPort> _repeated_radioPorts_codec
-      = pb::FieldCodec.ForMessage(10, global::Radius.PB.RdisRadioPort.Parser);
+  private static readonly pb::FieldCodec<global::RdisRadioPort> _repeated_radioPorts_codec
+      = pb::FieldCodec.ForMessage(10, global::RdisRadioPort.Parser);
   /// <summary>
   /// Readonly and never null. There is no setter, so callers change the list in place.
   /// </summary>
-  private readonly pbc::RepeatedField<global::Radius.PB.RdisRadioPort> radioPorts_ = new pbc::RepeatedField<global::Radius.PB.RdisRadioPort>();
+  private readonly pbc::RepeatedField<global::RdisRadioPort> radioPorts_ = new pbc::RepeatedField<global::RdisRadioPort>();
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-  public pbc::RepeatedField<global::Radius.PB.RdisRadioPort> RadioPorts {
+  public pbc::RepeatedField<global::RdisRadioPort> RadioPorts {
     get { return radioPorts_; }
   }
 
@@ -869,6 +868,5 @@ public sealed class RdisRadioPortConfiguration : pb::IMessage<RdisRadioPortConfi
 
 #endregion
 
-}
 
 #endregion Designer generated code

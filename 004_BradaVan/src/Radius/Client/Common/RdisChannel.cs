@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Radius.Client.Common {
 #region Messages
 /// <summary>
 /// Per-channel listening, transmit inhibit and volume for the left and right outputs. False and 0
@@ -22,7 +21,7 @@ public sealed class RdisChannel : pb::IMessage<RdisChannel> {
   public static pbr::MessageDescriptor Descriptor {
     // This is the message's position in the generated file descriptor's list and must follow that
     // list's order.
-    get { return global::Radius.Client.Common.RdisReflection.Descriptor.MessageTypes[7]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[7]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -299,5 +298,4 @@ public sealed class RdisChannel : pb::IMessage<RdisChannel> {
   }
 }
 #endregion
-}
 #endregion

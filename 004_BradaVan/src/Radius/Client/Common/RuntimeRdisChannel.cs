@@ -5,7 +5,6 @@ using pb = global::Google.Protobuf;
 using pbc = global::Google.Protobuf.Collections;
 using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
-namespace Radius.Client.Common {
 #region Messages
 /// <summary>
 /// Wire message for a channel's runtime media setup. A field left at its default (0, empty string,
@@ -23,7 +22,7 @@ public sealed class RuntimeRdisChannel : pb::IMessage<RuntimeRdisChannel> {
   public static pbr::MessageDescriptor Descriptor {
     // This is the message's position in the generated file descriptor's list. It must match that
     // list's order, or reflection and JSON formatting will describe the wrong type.
-    get { return global::Radius.Client.Common.RdisReflection.Descriptor.MessageTypes[6]; }
+    get { return global::RdisReflection.Descriptor.MessageTypes[6]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -324,5 +323,4 @@ public sealed class RuntimeRdisChannel : pb::IMessage<RuntimeRdisChannel> {
   }
 }
 #endregion
-}
 #endregion
