@@ -1,3 +1,4 @@
+using System;
 using BradaVan.Global.Tools;
 using Svg;
 using BradaVan.Common.Visual.ExtensionClasses;

@@ -61,7 +61,7 @@ public class CaptureControlHelper
 					destinationGraphics.ReleaseHdc(destinationHdc);
 				}
 			}
-			string tempFile = FileUtils.GetTempFileName("bmp");
+			string tempFile = BradaVanTempFolders.GetRandomFilePath(SyTempFolders.Resources, ".bmp");
 			bitmap.Save(tempFile);
 			Process.Start(new ProcessStartInfo(tempFile) { UseShellExecute = true });
 		}

@@ -139,5 +139,20 @@ namespace BradaVan.Common.Visual.ProgressIndicator
 			if (source != null)
 				source.AddHook(new HwndSourceHook(this.HwndSourceHook));
 		}
+
+		/// <summary>
+		/// When the window is shown, the Close entry of its system menu is greyed out, so the
+		/// title bar offers no close either.
+		/// </summary>
+		IntPtr HwndSourceHook(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
+		{
+			if (msg == WM_SHOWWINDOW)
+			{
+				IntPtr hMenu = GetSystemMenu(hwnd, false);
+				if (hMenu != IntPtr.Zero)
+					EnableMenuItem(hMenu, SC_CLOSE, MF_BYCOMMAND | MF_GRAYED);
+			}
+			return IntPtr.Zero;
+		}
 	}
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Forms;
+
 namespace BradaVan.Common.Visual.Images.Components;
 
 public class SyImageButton : Button

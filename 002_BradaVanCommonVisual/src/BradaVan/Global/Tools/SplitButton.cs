@@ -403,7 +403,7 @@ namespace BradaVan.Global.Tools
         {
             Point middle = new Point(Convert.ToInt32(dropDownRect.Left + dropDownRect.Width / 2), Convert.ToInt32(dropDownRect.Top + dropDownRect.Height / 2));
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            Bitmap img = BradaVan.Common.Visual.Images.BradaVanImages.GetBitmap(State == PushButtonState.Pressed ? "angle-up" : "angle-down", 8);
+            Bitmap img = BradaVan.Common.Visual.Images.BradaVanImages.GetBitmap(State == PushButtonState.Pressed ? "angle-up" : "angle-down", 8, 0);
             g.DrawImage(SetImageOpacity(img, Enabled ? 100 : 60), new Point(dropDownRect.Left + 4, middle.Y - 3));
         }
 

@@ -1,10 +1,24 @@
+using BradaVan.Common.Visual.MVVM.AttachedBehaviors.Bonus.Shp;
+
 namespace BradaVan.Common.Visual.MVVM.AttachedBehaviors.Bonus;
 
 public enum HitResult
 {
     Nothing,
     KeepGoing,
-    Explode
+    Explode,
+
+    // The names the hittable views answer with, each one of the three outcomes above.
+    /// <summary>The hit lands: the projectile ends.</summary>
+    Hit = Explode,
+    /// <summary>The projectile passes through and flies on.</summary>
+    Passed = KeepGoing,
+    /// <summary>The hit does not count here; whatever lies beneath is tried.</summary>
+    Ignore = Nothing,
+    /// <summary>The hit was handed to the object beneath (its press was run): the projectile ends.</summary>
+    SavedOnUnderlyingObject = Explode,
+    /// <summary>The target refuses the hit (a ship's own shot): the projectile flies on.</summary>
+    Fail = KeepGoing
 }
 
 // Any ViewModel object which wishes to be hittable 
