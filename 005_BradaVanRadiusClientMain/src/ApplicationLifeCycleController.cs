@@ -111,7 +111,7 @@ internal class ApplicationLifeCycleController
             }
 
             // 4. Close connection to server
-            _uplinkController.Stop();
+            await _uplinkController.Stop();
 
             // 5. Close down or loop back to logon screen
             if (shutDownRequested)

@@ -230,8 +230,8 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 		    {
                 var newProfileId = UserProfileSelectorWindow.GetUserProfileSelection(userProfileChoices);
 		        // The server is asked to switch only when a different profile was chosen, so
-		        // choosing the current one costs no round trip.
-		        if (newProfileId != _myUserProfileVM.Id)
+		        // choosing the current one, or cancelling (id 0), costs no round trip.
+		        if (newProfileId.InternalId != 0 && newProfileId != _myUserProfileVM.Id)
 		        {
 		            await _uplinkController.Session.SwitchProfile(newProfileId);
 		            _myUserProfileVM.Update(_session.SessionInfo.ActiveUserProfile);

@@ -21,7 +21,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Converters
 
             switch ((AssetActivityState)value)
             {
-                case AssetActivityState.NotTalking:
+                case AssetActivityState.Idle:
                     return new LinearGradientBrush(
                         Color.FromRgb(0xFC, 0xFC, 0xFC), 
                         Color.FromRgb(0xE6, 0xE6, 0xE6), 

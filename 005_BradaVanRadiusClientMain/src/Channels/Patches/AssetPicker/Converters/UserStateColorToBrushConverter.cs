@@ -23,14 +23,14 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.AssetPicker.Converters
 
             switch (assetStateColor)
             {
-                case AssetStateColor.NotSet:
+                case AssetStateColor.Idle:
                     // An angle of 90 degrees runs the gradient from top to bottom.
                     return new LinearGradientBrush(Color.FromRgb(240, 240, 240), Color.FromRgb(210, 210, 210), 90);
-                case AssetStateColor.Speaking:
+                case AssetStateColor.Selected:
                     return new LinearGradientBrush(Color.FromRgb(200, 200, 224), Color.FromRgb(110, 110, 255), 90);
-                case AssetStateColor.Emergency:
+                case AssetStateColor.Transmitting:
                     return new LinearGradientBrush(Color.FromRgb(255, 224, 224), Color.FromRgb(255, 0, 0), 90);
-                case AssetStateColor.CallWaiting:
+                case AssetStateColor.Receiving:
                     return new LinearGradientBrush(Color.FromRgb(200, 255, 224), Color.FromRgb(0, 255, 110), 90);
                 default:
                     return null;

@@ -1,5 +1,12 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
 using BradaVan.Global.Tools;
 using BradaVan.Common.Visual;
+using ProgressIndicator = BradaVan.Common.Visual.ProgressIndicator;
 using BradaVan.Radius.Client.Common.Admin.Firmware;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;

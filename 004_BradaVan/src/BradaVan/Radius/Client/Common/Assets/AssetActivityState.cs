@@ -3,7 +3,7 @@ namespace BradaVan.Radius.Client.Common.Assets
     public enum AssetActivityState
     {
         Idle,
-        Rx,
-        Tx,
+        Receiving,
+        Transmitting,
     }
 }

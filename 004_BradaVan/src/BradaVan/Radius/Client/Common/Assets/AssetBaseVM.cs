@@ -87,13 +87,13 @@ namespace BradaVan.Radius.Client.Common.Assets
             switch (AssetVM.TransmissionState)
             {
                 case AssetTransmissionState.Receiving:
-                    UserStateColor = Selected ? AssetStateColor.Highlighted : AssetStateColor.Receiving;
+                    UserStateColor = Selected ? AssetStateColor.Selected : AssetStateColor.Receiving;
                     break;
                 case AssetTransmissionState.Transmitting:
-                    UserStateColor = Selected ? AssetStateColor.Highlighted : AssetStateColor.Transmitting;
+                    UserStateColor = Selected ? AssetStateColor.Selected : AssetStateColor.Transmitting;
                     break;
                 case AssetTransmissionState.Idle:
-                    UserStateColor = Selected ? AssetStateColor.Highlighted : AssetStateColor.Idle;
+                    UserStateColor = Selected ? AssetStateColor.Selected : AssetStateColor.Idle;
                     break;
             }
         }

@@ -1,13 +1,15 @@
+using System.Linq;
+using System;
 using System.Windows;
 using System.Collections.ObjectModel;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;
 using BradaVan.Radius.Client.Common.Users;
 using BradaVan.Radius.Client.Common.Devices;
 using BradaVan.Common.Visual.MVVM;
-using BradaVan.Radius.Client.Common.Settings;
 using BradaVan.Global.Tools;
 using System.Threading.Tasks;
 using ExtensionMethods = BradaVan.Common.Visual.ExtensionClasses.ApplicationExtensions;
+using BradaVan.Common.Visual.ExtensionClasses;
 using System.Collections.Concurrent;
 
 namespace BradaVan.Radius.Client.Common.Assets;

@@ -1,4 +1,3 @@
-using BradaVan.Common.Net.Pdus.Owr;
 using BradaVan.Common.Visual.MVVM;
 using BradaVan.Radius.Client.Common.Admin.Firmware;
 using BradaVan.Radius.Client.Common.Assets;

@@ -6,6 +6,7 @@ using BradaVan.Global.Tools;
 using BradaVan.Radius.Client.Common.Users;
 using BradaVan.Radius.Client.Common.Assets;
 using System.Linq.Expressions;
+using BradaVan.Radius.Client.Common.Media.Ptt;
 
 namespace BradaVan.Radius.Client.Common.Channels
 {
@@ -13,7 +14,7 @@ namespace BradaVan.Radius.Client.Common.Channels
     /// View model for one channel. Dto is replaced on each update, and Members is kept in step with
     /// the DTO's member list by user id.
     /// </summary>
-    public class ChannelVM : ViewModelBase, IDisposable
+    public class ChannelVM : ViewModelBase, IDisposable, IPttControllableItem
     {
         static readonly LogSource LS = LogSource.CreateDefault();
         readonly IAssetRepository _assetRepository;
@@ -135,6 +136,14 @@ namespace BradaVan.Radius.Client.Common.Channels
                 OnPropertyChanged("SelectedForPtt");
             }
         }
+
+        bool IPttControllableItem.IsSelectedForPtt
+        {
+            get => SelectedForPtt;
+            set => SelectedForPtt = value;
+        }
+
+        long IPttControllableItem.MediaNetId => Id.InternalId;
 
         public string StatusText { get => _statusText;
             set => this.ChangeAndNotify(ref _statusText, value, () => StatusText);

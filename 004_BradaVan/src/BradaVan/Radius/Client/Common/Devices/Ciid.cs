@@ -129,8 +129,17 @@ namespace BradaVan.Radius.Client.Common.Devices
         public static int ControlHeadId = MakeCiid(TYPE_STRING, GROUP_CONTROL_HEAD_PERSISTENT, 2, 0);
 
         // Control head (live)
+        /// <summary>
+        /// "CONNECTED..." while the device is linked, "ERROR:&lt;text&gt;" when it is not.
+        /// </summary>
+        public static int DeviceState = MakeCiid(TYPE_STRING, GROUP_CONTROL_HEAD_LIVE, 1, 0);
         public static int DisplayLine = MakeCiid(TYPE_STRING, GROUP_CONTROL_HEAD_LIVE, 11, 0);
         public static int DisplaySymbol = MakeCiid(TYPE_STRING, GROUP_CONTROL_HEAD_LIVE, 12, 0);
+        /// <summary>
+        /// One KDU protocol PDU (opcode and payload) as hex digits: display commands from the
+        /// device, keys and results to it.
+        /// </summary>
+        public static int KduPdu = MakeCiid(TYPE_STRING, GROUP_CONTROL_HEAD_LIVE, 13, 0);
         public static int PushButton = MakeCiid(TYPE_ACTION, GROUP_CONTROL_HEAD_LIVE, 21, 0);
 
         // VoIP device
@@ -138,6 +147,10 @@ namespace BradaVan.Radius.Client.Common.Devices
         public static int VoipDeviceAddress = MakeCiid(TYPE_STRING, GROUP_VOIP_DEVICE, 1, 0);
         public static int VoipServerAddress = MakeCiid(TYPE_STRING, GROUP_VOIP_DEVICE, 2, 0);
         public static int VoipMulticastTtl = MakeCiid(TYPE_INT, GROUP_VOIP_DEVICE, 3, 0);
+        public static int VoipKeepAliveEnabled = MakeCiid(TYPE_BOOL, GROUP_VOIP_DEVICE, 4, 0);
+        public static int VoipKeepAliveInterval = MakeCiid(TYPE_INT, GROUP_VOIP_DEVICE, 5, 0);
+        public static int VoipKeepAliveResumeInterval = MakeCiid(TYPE_INT, GROUP_VOIP_DEVICE, 6, 0);
+        public static int VoipKeepAlivePacketSize = MakeCiid(TYPE_INT, GROUP_VOIP_DEVICE, 7, 0);
 
         // Buffering
         public static int ShowBufferingEditOptions = MakeCiid(TYPE_EDITOR_SHOW, GROUP_BUFFERING, 0, 0);

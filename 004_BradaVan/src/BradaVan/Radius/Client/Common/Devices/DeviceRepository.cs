@@ -186,6 +186,29 @@ namespace BradaVan.Radius.Client.Common.Devices
         }
 
         /// <summary>
+        /// A device's media net is named by the device's own id (Device.DeviceNetId).
+        /// </summary>
+        public bool HasDeviceNet(long netId)
+        {
+            return _items.ToArray().Any(x => x.Dto.DeviceNetId == netId);
+        }
+
+        /// <summary>
+        /// Registering for group 0, which names no config group, joins the device's own media net:
+        /// the server then hands it out, or takes it back, as a media net update. Nothing is
+        /// awaited.
+        /// </summary>
+        public void JoinDeviceNet(long netId)
+        {
+            _ = _proxy.RegisterAsync(new DevicesRegisterReq { DeviceId = netId, GroupId = 0 });
+        }
+
+        public void LeaveDeviceNet(long netId)
+        {
+            _ = _proxy.DeregisterAsyncStr(new DevicesDeregisterReq { DeviceId = netId, GroupId = 0 });
+        }
+
+        /// <summary>
         /// Returns the server's error message, or null on success.
         /// </summary>
         public async Task<string> Load()

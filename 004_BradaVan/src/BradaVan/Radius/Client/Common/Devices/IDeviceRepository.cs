@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
 using BradaVan.Radius.Client.Common.Devices.Profiles;
 using BradaVan.Common.Visual.MVVM;
 
@@ -18,5 +17,9 @@ namespace BradaVan.Radius.Client.Common.Devices
         Task<CfgItem[]> RegisterControlHead(DeviceId deviceId);
         Task<string> DeregisterControlHead(DeviceId deviceId);
         void UpdateCfgItem(DeviceId deviceId, CfgItem cfgItem);
+
+        bool HasDeviceNet(long netId);
+        void JoinDeviceNet(long netId);
+        void LeaveDeviceNet(long netId);
     }
 }

@@ -1,5 +1,5 @@
+using System;
 using System.Net.Sockets;
-using BradaVan.Global.Log;
 
 namespace BradaVan.Radius.Client.Common.Media
 {
@@ -15,5 +15,13 @@ namespace BradaVan.Radius.Client.Common.Media
         /// </summary>
         /// <param name="mediaNetId"></param>
         bool PttDown(long mediaNetId);
+
+        /// <summary>
+        /// Whether this client has an endpoint on the net, i.e. hears it.
+        /// </summary>
+        bool IsMember(long mediaNetId);
+
+        event EventHandler<MediaMediaNetUpdatedEvt> MediaNetUpdated;
+        event EventHandler<MediaNetTalkerChangedEventArgs> TalkerChanged;
     }
 }

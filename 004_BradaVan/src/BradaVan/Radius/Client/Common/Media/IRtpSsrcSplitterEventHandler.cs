@@ -1,4 +1,3 @@
-using BradaVan.Global.Log;
 
 namespace BradaVan.Radius.Client.Common.Media
 {

@@ -111,9 +111,17 @@ namespace BradaVan.Radius.Client.Common.Media
             _currentSendingEndpoint?.SendAudio(e, 0, e.Length);
         }
 
+        public event EventHandler<MediaMediaNetUpdatedEvt> MediaNetUpdated;
+        public event EventHandler<MediaNetTalkerChangedEventArgs> TalkerChanged;
+
+        public bool IsMember(long mediaNetId)
+        {
+            return _mediaEndpoints.ContainsKey(mediaNetId);
+        }
+
         private void mediaApiClient_TalkerChanged(object sender, MediaTalkerChangedEvt e)
         {
-            _mediaEndpoints.TryGetValue(e.NetId, out MediaEndpoint mediaEndpoint);
+            TalkerChanged?.Invoke(this, new MediaNetTalkerChangedEventArgs(e.NetId, new UserId(e.UserId), e.UserDisplayName));
         }
 
         private void mediaApiClient_MediaNetUpdated(object sender, MediaMediaNetUpdatedEvt e)
@@ -132,6 +140,7 @@ namespace BradaVan.Radius.Client.Common.Media
             {
                 AddOrUpdateMediaEndpoint(e.UpdatedMediaNet);
             }
+            MediaNetUpdated?.Invoke(this, e);
         }
 
         /// <summary>

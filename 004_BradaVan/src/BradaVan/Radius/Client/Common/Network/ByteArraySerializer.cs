@@ -1,4 +1,3 @@
-using BradaVan.Global.Network;
 using BradaVan.Global.Prot;
 using BradaVan.Global.TCPIP.New.Generic;
 

@@ -70,16 +70,18 @@ namespace BradaVan.Radius.Client.Common.Uplink
 			_tlc.Start();
 			var isStarted = await Session.Start(logonUserId, logonPassword);
 			if (!isStarted)
+			{
 				_tlc.Stop();
+				_connectingStateSink.Disconnected();
+			}
 
 			return isStarted;
 		}
 
 		/// <summary>
-		/// As async void, this returns before the session has stopped. The transport is stopped
-		/// only after Session.Stop completes.
+		/// Completes once the session and then the transport have stopped.
 		/// </summary>
-		public async void Stop()
+		public async Task Stop()
 		{
 			LS.Stopping();
 

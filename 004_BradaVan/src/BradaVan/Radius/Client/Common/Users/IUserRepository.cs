@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
 using BradaVan.Radius.Client.Common.Sites;
 using BradaVan.Radius.Client.Common.Users.Groups;
 using BradaVan.Radius.Client.Common.Users.Profiles;

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
 using BradaVan.Radius.Client.Common.Users;
 using BradaVan.Common.Visual.MVVM;
 

@@ -1,5 +1,4 @@
 using System.Windows;
-using BradaVan.Common.Visual.LayoutControl;
 
 namespace BradaVan.Radius.Client.Common.Uplink.StateWindow
 {

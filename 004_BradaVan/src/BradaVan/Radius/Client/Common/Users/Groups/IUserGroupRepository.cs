@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
 using BradaVan.Common.Visual.MVVM;
 
 namespace BradaVan.Radius.Client.Common.Users.Groups

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
-using BradaVan.Radius.Client.Common.Uplink.Api.Services.ControlHeadProfiles;
 using BradaVan.Common.Visual.MVVM;
 
 namespace BradaVan.Radius.Client.Common.Users.Profiles

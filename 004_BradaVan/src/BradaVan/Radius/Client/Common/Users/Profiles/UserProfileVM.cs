@@ -166,7 +166,7 @@ namespace BradaVan.Radius.Client.Common.Users.Profiles
             };
             Update(dto);
         }
-        public UserProfileId Id { get; }
+        public UserProfileId Id { get; private set; }
         /// <summary>
         /// The setter writes into the live DTO. Edit a GetDtoClone copy to stay detached from the
         /// list.
@@ -200,6 +200,7 @@ namespace BradaVan.Radius.Client.Common.Users.Profiles
         public void Update(UserProfile dto)
         {
             _dto = dto;
+            Id = new UserProfileId(dto.UserProfileId);
             AccessRights.Update(dto.AccessRights);
             OnPropertyChanged("");
         }

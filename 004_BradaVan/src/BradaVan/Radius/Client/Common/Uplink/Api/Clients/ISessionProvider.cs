@@ -1,7 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using BradaVan.Global.Log;
-using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Auth;
 using BradaVan.Radius.Client.Common.Users;
 
 namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients

@@ -1,4 +1,3 @@
-using BradaVan.Global.Log;
 using BradaVan.Radius.Client.Common.Users;
 
 namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using BradaVan.Radius.Client.Common.Users;
+using BradaVan.Radius.Client.Common.Users.Profiles;
 
 namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
 {
@@ -39,5 +40,6 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
 		public AuthSessionInfo SessionInfo => null;
 		public string Sid => "[No SID]";
 		public UserId UserId => new UserId(0);
+		public UserProfileId UserProfileId => new UserProfileId(0);
 	}
 }

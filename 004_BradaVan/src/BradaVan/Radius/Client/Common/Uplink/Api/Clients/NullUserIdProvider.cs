@@ -1,4 +1,5 @@
 using BradaVan.Radius.Client.Common.Users;
+using BradaVan.Radius.Client.Common.Users.Profiles;
 
 namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
 {
@@ -8,5 +9,6 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
 	public class NullUserIdProvider : IUserIdProvider
 	{
 		public UserId UserId => new UserId();
+		public UserProfileId UserProfileId => new UserProfileId(0);
 	}
 }

@@ -5,7 +5,6 @@ using System.Security.Authentication;
 using System.Threading;
 using System.Threading.Tasks;
 using BradaVan.Global.Tools;
-using BradaVan.Gts.Client.Publishers;
 using BradaVan.Radius.Client.Common.Network;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;
 using BradaVan.Radius.Client.Common.Users;
@@ -153,12 +152,19 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
         }
 
         /// <summary>
-        /// Expects a logged-on session. SessionInfo is null between logon attempts.
+        /// Expects a logged-on session. SessionInfo is null between logon attempts. A refused
+        /// switch keeps the active profile.
         /// </summary>
         public async Task SwitchProfile(UserProfileId profileId)
         {
             var req = new SwitchUserProfileReq { UserProfileId = profileId.InternalId };
             SwitchUserProfileResp resp = await _proxy.SwitchUserProfileAsync(req);
+            if (!resp.Common.Success)
+            {
+                LastError = resp.Common.ErrorMessage;
+                LS.WriteError("Switching user profile failed: " + LastError);
+                return;
+            }
             SessionInfo.ActiveUserProfile = resp.ActiveUserProfile;
         }
 
@@ -300,6 +306,8 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
         public AuthSessionInfo SessionInfo { get; private set; }
 
         public UserId UserId => SessionInfo == null ? new UserId(0) : new UserId(SessionInfo.UserId);
+
+        public UserProfileId UserProfileId => new UserProfileId(SessionInfo?.ActiveUserProfile?.UserProfileId ?? 0);
 
         //........................................................
 

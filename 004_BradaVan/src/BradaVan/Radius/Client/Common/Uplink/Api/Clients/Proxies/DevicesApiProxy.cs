@@ -2,9 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using BradaVan.Global.Tools;
-using BradaVan.Radius.Client.Common.Tools;
-using BradaVan.Radius.Client.Common.Uplink.Api.Connectivity;
-using BradaVan.Radius.Client.SrvUplink.Api;
 
 namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies
 {

@@ -1,5 +1,3 @@
-using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Routing;
-using BradaVan.Radius.Client.Common.Uplink.Api.Clients.SessionProviders;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
