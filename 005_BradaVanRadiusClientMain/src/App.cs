@@ -7,7 +7,6 @@ using BradaVan.Common.Ssi;
 using BradaVan.Common.Ssi.Network.Server;
 using BradaVan.Global.Tools;
 using BradaVan.Radius.Client.Main.Configuration;
-using BradaVan.Common.Collections;
 using BradaVan.Radius.Client.Common.Uplink.StateWindow;
 using BradaVan.Radius.Client.Main.Authentication;
 using BradaVan.Radius.Client.Main.GuiFramework;

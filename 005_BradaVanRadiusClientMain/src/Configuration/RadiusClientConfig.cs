@@ -1,8 +1,8 @@
-using BradaVan.Common.Configuration;
 using BradaVan.Radius.Client.Common.Media;
 using BradaVan.Radius.Client.Common.Media.Audio.Codecs;
 using BradaVan.Radius.Client.Common.Uplink;
 using BradaVan.Radius.Client.Main.Channels.FootPedal;
+using BradaVan.Radius.Client.Main.Configuration.Generic;
 namespace BradaVan.Radius.Client.Main.Configuration;
 public class RadiusClientConfig
 {
@@ -25,11 +25,7 @@ public class RadiusClientConfig
     public string AutoLogonHost = "";
     public bool TlsEnabled;
     public int SsiPort = 5151;
-    public AudioCodecConfig AudioCodec { get; } = new();
-
-    public RtpDepayloaderConfig RtpDepayloader { get; } = new()
-    {
-    };
+    public AudioCodecKind AudioCodec { get; set; } = AudioCodecKind.Uncompressed;
 
     public int PlaybackBufferSizeMs = 5000;
     public bool ShowControlHeadsTopMost = false;

@@ -25,7 +25,7 @@ public class ControlHeadAppearance: ICloneable
     }
 }
 
-[AttributeUsage(AttributeTargets.Class)]
+[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 public class ControlHeadAttribute : Attribute
 {
     public string Id { get; }

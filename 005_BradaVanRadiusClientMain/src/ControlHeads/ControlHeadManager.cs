@@ -189,6 +189,7 @@ namespace BradaVan.Radius.Client.Main.ControlHeads
             }
             window.Show();
             _controlHeadWindows.Add(deviceId, window);
+            ControlHeadOpened?.Invoke(this, new ControlHeadManagerEventArgs(newVm));
 
             // Registration happens after the window is shown; on failure the window stays open
             // without state.

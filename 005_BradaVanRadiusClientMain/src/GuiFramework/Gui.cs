@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using BradaVan.Radius.Client.Common.Admin;
 using BradaVan.Radius.Client.Common.Media.Ptt;
-using BradaVan.Radius.Client.Common.Single;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
-using BradaVan.Radius.Client.Common.Users.ClientCommands;
 using BradaVan.Radius.Client.Common.Users.Profiles;
 using BradaVan.Radius.Client.Main.Users;
 using BradaVan.Radius.Client.Main.Devices;
 using BradaVan.Radius.Client.Main.ZoneSites;
-using BradaVan.Radius.Client.Common.Upgrade;
 using BradaVan.Radius.Client.Main.Channels;
 using BradaVan.Radius.Client.Common.Sites;
 using BradaVan.Radius.Client.Main.Admin;
 using System.Windows;
 using BradaVan.Global.Tools;
-using BradaVan.Radius.Client.Common.Config;
 using BradaVan.Radius.Client.Main.Profiles;
 using BradaVan.Radius.Client.Main.Ptt;
 using System.Threading;
@@ -93,6 +89,11 @@ internal class Gui : IDisposable, IDeviceEditorLauncher
     {
         _win.Closed -= _win_Closed;
         _win.Close();
+        // The documents hold subscriptions on the repositories, which outlive this window.
+        foreach (var doc in _mainVm.DockingManagerVM.Documents)
+        {
+            doc.Dispose();
+        }
     }
 
     private async void _mainVm_ChangeServerSettingsCommandClicked(object sender, EventArgs e)

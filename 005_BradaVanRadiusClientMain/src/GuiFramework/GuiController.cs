@@ -7,17 +7,14 @@ using BradaVan.Radius.Client.Main.Channels;
 using BradaVan.Radius.Client.Main.Channels.FootPedal;
 using BradaVan.Radius.Client.Main.Users;
 using BradaVan.Radius.Client.Common.Uplink;
-using BradaVan.Radius.Client.Common.Channels.Dto;
 using BradaVan.Radius.Client.Common.Media;
 using BradaVan.Radius.Client.Common.Admin;
 using BradaVan.Radius.Client.Common.Sites;
 using BradaVan.Radius.Client.Common;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
-using BradaVan.Radius.Client.Common.Assets.Dto.Events;
 using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Radius.Client.Common.Devices;
-using BradaVan.Radius.Client.Common.Users.Dto;
 using BradaVan.Radius.Client.Common.Users;
 using BradaVan.Radius.Client.Common.ZoneSites;
 using BradaVan.Radius.Client.Main.ControlHeads;
@@ -32,7 +29,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using BradaVan.Radius.Client.Common.Assets;
-using BradaVan.Radius.Client.Common.Channels.Character;
 using BradaVan.Radius.Client.Common.Users.Profiles;
 
 namespace BradaVan.Radius.Client.Main.GuiFramework
@@ -125,12 +121,13 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 				_audioPlayer, 
 				_audioRecorder, 
 				config.AudioCodec, 
-				config.RtpDepayloader, 
 				_channelMixingLevelStore,
 				this,
-				config.TlsEnabled,
-				_selectedChannelPttTrigger,
-				_pttController);
+				config.TlsEnabled);
+
+			// Ctrl+Space and the foot pedal key the channel or control head selected for PTT.
+			_selectedChannelPttTrigger.PttPushed += (_, _) => _mediaController.PttDown(_pttController.SelectedItem.MediaNetId);
+			_selectedChannelPttTrigger.PttReleased += (_, _) => _mediaController.PttUp(_pttController.SelectedItem.MediaNetId);
 			
 			this._deviceRepository = new DeviceRepository(_session);
 			this._zoneSiteRepository = new ZoneSiteRepository(_session);

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Input;
 using BradaVan.Common.Visual.MVVM;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
-using BradaVan.Radius.Client.Common.Users.Dto;
 using BradaVan.Radius.Client.Common.Users.Profiles;
 using BradaVan.Radius.Client.UpdateLoader;
 using BradaVan.Radius.Client.Main.Channels;

@@ -1,5 +1,6 @@
 using BradaVan.Global.Tools;
 using BradaVan.Radius.Client.Common.Media.Ptt;
+using BradaVan.Radius.Client.Main.Channels;
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
@@ -55,7 +56,8 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 				{
 					SetPtt(true);
 				}
-				else if (!_ctrlIsDown || !_spaceIsDown && stagingItemInput.IsUp)
+				// Released once, when either key goes up while PTT is down.
+				else if (_pttIsDown && (!_ctrlIsDown || !_spaceIsDown))
 				{
 					SetPtt(false);
 				}
@@ -72,6 +74,8 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 
 		private void MainWindow_OnClosing(object sender, CancelEventArgs e)
 		{
+			// A closed window keys nothing: each log on opens a new one as trigger.
+			InputManager.Current.PreProcessInput -= OnPreviewInput;
 		}
 
 		private void MainWindow_OnPreviewKeyDown(object sender, KeyEventArgs e)

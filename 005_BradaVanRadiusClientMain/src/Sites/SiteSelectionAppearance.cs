@@ -1,4 +1,3 @@
-using BradaVan.Common.Audio.GUI.AudioSettings;
 
 namespace BradaVan.Radius.Client.Main.Sites
 {

@@ -58,6 +58,17 @@ namespace BradaVan.Radius.Client.Main.Utils
 
         public ObservableCollection<object> SelectedItems { get; }
 
+        /// <summary>
+        /// A ListBox's SelectedItems cannot be bound, so the selection is copied here.
+        /// </summary>
+        private void List_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            foreach (var item in e.RemovedItems)
+                SelectedItems.Remove(item);
+            foreach (var item in e.AddedItems)
+                SelectedItems.Add(item);
+        }
+
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             DialogResult = true;

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using BradaVan.Client.Controls;
-using BradaVan.Global.Types;
 
 namespace BradaVan.Radius.Client.Main.ZoneSites
 {

@@ -11,7 +11,7 @@ namespace BradaVan.Global.Tools{
             return $"{v.Major}.{v.Minor}.{v.Build}.{v.Revision}";
         }
 
-        public static string GetFullVersionString(Assembly assembly){
+        public static string GetFullVersionString(this Assembly assembly){
             return GetFullVersionString(assembly.GetName().Version);
         }
 

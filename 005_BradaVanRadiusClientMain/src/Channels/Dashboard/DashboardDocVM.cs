@@ -18,6 +18,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Dashboard
 
         public DashboardAppearance Appearance { get; }
         public ObservableCollection<DashboardItemVM> DashboardItemCollection { get; } = new ObservableCollection<DashboardItemVM>();
+        public ObservableCollection<ChannelEditor.ChannelEditorVM> ChannelEditorsCollection { get; } = new ObservableCollection<ChannelEditor.ChannelEditorVM>();
 
         public DashboardDocVM(DashboardAppearance appearance, [NotNull] UserProfileVM userProfile)
         {

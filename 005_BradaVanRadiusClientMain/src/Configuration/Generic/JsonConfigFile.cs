@@ -12,28 +12,28 @@ public class JsonConfigFile<T> : IConfigurationProvider<T> where T : new()
         _configFileName = configFileName;
     }
 
-    public bool Read(out T data, bool returnDefaultIfNotFound = false, bool writeAfterRead = false)
+    public bool Read(out T data, bool createIfDoesNotExist = false, bool migrate = false)
     {
         data = default;
         try
         {
             // Uses a non-short-circuit "&", so both operands are evaluated. The default is only
-            // used when the file is missing and a default was asked for. Otherwise a missing file
-            // throws and returns false.
-            if (!File.Exists(_configFileName) & returnDefaultIfNotFound)
+            // used when the file is missing and its creation was asked for. Otherwise a missing
+            // file throws and returns false.
+            if (!File.Exists(_configFileName) & createIfDoesNotExist)
             {
                 data = new T();
-                // Writing back the result stores fields added since the file was created. A failed
-                // write is not reflected in the return value.
-                if (writeAfterRead)
-                    Write(data);
+                // Creates the file with the defaults. A failed write is not reflected in the
+                // return value.
+                Write(data);
                 return true;
             }
 
             var contents = File.ReadAllText(_configFileName);
             // Empty file content deserializes to null, and true is still returned.
             data = JsonConvert.DeserializeObject<T>(contents);
-            if (writeAfterRead)
+            // Writing back the result stores fields added since the file was created.
+            if (migrate)
                 Write(data);
         }
         catch (Exception e)

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.Interfaces.Audio;
-using BradaVan.Radius.Client.Common.Settings;
 
 namespace BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu;
 

@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using System.Windows.Threading;
-using Common.Audio.Wasapi.CoreAudio;
-using Common.Audio.Wasapi.Mixer;
 using BradaVan.Radius.Client.Common;
 using BradaVan.Radius.Client.Common.Channels;
-using BradaVan.Radius.Client.Common.UserManagement;
 using BradaVan.Radius.Client.Main.Channels;
 
-namespace BradaVan.Radius.Client.Main.Users.Editor;
+namespace BradaVan.Radius.Client.Main.Users.UserEditor;
 
 /// <summary>
 /// Kinds of node in the user editor tree: a group or a single user.

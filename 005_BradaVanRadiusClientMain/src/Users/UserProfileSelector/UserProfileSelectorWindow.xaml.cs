@@ -15,8 +15,9 @@ namespace BradaVan.Radius.Client.Main.Users.UserProfileSelector
 		{
 			InitializeComponent();
 
-            DataContext = this;
+			// Set before DataContext, which the button's binding reads once.
 			SelectCommand = new RelayCommand(_ => Select());
+            DataContext = this;
 		}
 
 		private void Select()

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using BradaVan.Radius.Client.Main.Channels.Dashboard.ChannelDashboardItem.SpeakerButton;
 
 namespace BradaVan.Radius.Client.Main.Channels.ChannelEditor.SpeakerButton;
 

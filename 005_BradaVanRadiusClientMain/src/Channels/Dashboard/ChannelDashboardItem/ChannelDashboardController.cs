@@ -6,10 +6,8 @@ using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
 using BradaVan.Radius.Client.Common.Users.Profiles;
 using BradaVan.Common.Visual.MVVM;
 using BradaVan.Radius.Client.Common.Channels;
-using BradaVan.Radius.Client.Main.Preferences;
 using BradaVan.Radius.Client.Main.Ptt;
 using System.Linq;
-using BradaVan.Common.Logging;
 using BradaVan.Radius.Client.Common.Users;
 
 namespace BradaVan.Radius.Client.Main.Channels.Dashboard.ChannelDashboardItem

@@ -9,7 +9,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Data;
 using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Common.Visual.MVVM;
-using BradaVan.Radius.Client.Main.Preferences;
 using BradaVan.Radius.Client.Main.Ptt;
 
 namespace BradaVan.Radius.Client.Main.Channels.Dashboard.ChannelDashboardItem

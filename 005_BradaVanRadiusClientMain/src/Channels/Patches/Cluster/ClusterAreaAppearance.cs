@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Common;
 using Google.Protobuf.Reflection;
 using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;

@@ -10,11 +10,8 @@ using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Radius.Client.Common.Media;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
 using BradaVan.Radius.Client.Common.Users.Profiles;
-using BradaVan.Radius.Client.Main.Commands.Core;
-using BradaVan.Radius.Client.Main.Infrastructure;
 using BradaVan.Radius.Client.Main.Sites;
 using BradaVan.Common.Visual.MVVM;
-using BradaVan.Common.Visual.MVVM.Converters;
 
 namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
 {

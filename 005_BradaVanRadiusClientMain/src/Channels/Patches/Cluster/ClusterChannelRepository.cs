@@ -6,7 +6,6 @@ using BradaVan.Radius.Client.Common.Assets;
 using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Radius.Client.Common.Media;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients;
-using BradaVan.Radius.Client.Main.Infrastructure;
 using BradaVan.Radius.Client.Main.Sites;
 
 namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
@@ -56,7 +55,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
         {
             ClusterVM target = (ClusterVM)sender!;
             // A cancelled prompt leaves the name unchanged.
-            if(!Io.GetStringFromUser(out string newName, GuiStringId.ChannelName_LBL, GuiStringId.ChannelName_TTL, target.ChannelVM.Name))
+            if(!Io.GetStringFromUser(out string newName, "", "Channel Name:", target.ChannelVM.Name))
 			{
                 return;
 			}

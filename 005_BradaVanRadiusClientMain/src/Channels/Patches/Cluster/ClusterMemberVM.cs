@@ -1,6 +1,5 @@
 using BradaVan.Radius.Client.Common.Channels;
 using BradaVan.Radius.Client.Main.Channels.Assets;
-using BradaVan.Radius.Client.Main.Commands.Core;
 
 namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
 {

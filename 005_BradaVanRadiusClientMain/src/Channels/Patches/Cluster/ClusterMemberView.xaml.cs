@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Main.Core.Settings;
 
 namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster;
 

@@ -30,9 +30,12 @@ namespace BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.Display
             }
         }
 
+        /// <summary>
+        /// The device expects every command acknowledged with the result the display returns.
+        /// </summary>
         private void Vm_DisplayPduReceived(object sender, HarrisKduPdu pdu)
         {
-            Pix.DisplayLogic.ExecuteCommand(pdu);
+            ((HarrisKduControlHeadVM)sender).SendPdu(Pix.DisplayLogic.ExecuteCommand(pdu));
         }
     }
 }

@@ -1,6 +1,5 @@
 using BradaVan.Radius.Client.Common.Devices;
 using BradaVan.Radius.Client.Common.Devices.Profiles;
-using BradaVan.Radius.Client.Common.Uplink.Api.Resources.Domain;
 
 namespace BradaVan.Radius.Client.Main.Devices.Editor.Groups.Buffering
 {

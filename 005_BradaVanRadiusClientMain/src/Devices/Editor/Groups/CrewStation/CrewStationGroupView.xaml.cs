@@ -1,5 +1,4 @@
 using BradaVan.Radius.Client.Common.Devices;
-using BradaVan.Radius.Client.Main.General;
 using System.Windows;
 using System.Windows.Controls;
 

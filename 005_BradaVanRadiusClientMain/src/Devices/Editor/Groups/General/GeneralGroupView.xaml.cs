@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using BradaVan.Radius.Client.Common.Devices;
-using BradaVan.Radius.Client.Main.General;
 
 namespace BradaVan.Radius.Client.Main.Devices.Editor.Groups.General
 {
