@@ -139,7 +139,7 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 			{
 				if (e.Item.Id.InternalId == _session.SessionInfo.ActiveUserProfile.UserProfileId)
 				{
-					this._myUserProfileVM.Update(e.Item.GetDtoClone());	
+					this._myUserProfileVM.Update(ApplyLicence(e.Item.GetDtoClone(), _session.SessionInfo.LicenseInfo));	
 				}
 			};
 
@@ -171,7 +171,7 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 
 			Application.Current.SynchronizeToGuiThread(() =>
 			{
-				_myUserProfileVM.Update(_session.SessionInfo.ActiveUserProfile);
+				_myUserProfileVM.Update(ApplyLicence(_session.SessionInfo.ActiveUserProfile, _session.SessionInfo.LicenseInfo));
 			});
 		}
 
@@ -231,16 +231,14 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 		        if (newProfileId.InternalId != 0 && newProfileId != _myUserProfileVM.Id)
 		        {
 		            await _uplinkController.Session.SwitchProfile(newProfileId);
-		            _myUserProfileVM.Update(_session.SessionInfo.ActiveUserProfile);
+		            _myUserProfileVM.Update(ApplyLicence(_session.SessionInfo.ActiveUserProfile, _session.SessionInfo.LicenseInfo));
                 }
 		    }
 			
 			_controlHeadManager.LoadWindowAppearances();
 
-			// With no licence, every boolean access right on a copy of the profile is cleared
-			// except CanPerformAppimgUpdates, which keeps its value. The server-update and
-			// settings commands therefore stay usable, and the session's own profile is left
-			// unchanged.
+			// Every update of the profile goes through ApplyLicence, so a reconnect or a profile
+			// change keeps the rights cleared.
 			if (string.IsNullOrEmpty(_session.SessionInfo.LicenseInfo))
 			{
 				System.Windows.MessageBox.Show(
@@ -249,12 +247,7 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 					MessageBoxButton.OK,
 					MessageBoxImage.Error);
 
-				var profileWithoutAppimgUpdates = _session.SessionInfo.ActiveUserProfile.Clone();
-				var canPerformAppimgUpdateSetting = profileWithoutAppimgUpdates.AccessRights.CanPerformAppimgUpdates;
-				SetAllBoolsFalse(profileWithoutAppimgUpdates.AccessRights);
-				profileWithoutAppimgUpdates.AccessRights.CanPerformAppimgUpdates = canPerformAppimgUpdateSetting;
-				
-				_myUserProfileVM.Update(profileWithoutAppimgUpdates);
+				_myUserProfileVM.Update(ApplyLicence(_session.SessionInfo.ActiveUserProfile, _session.SessionInfo.LicenseInfo));
 			}
 			
 			
@@ -317,10 +310,26 @@ namespace BradaVan.Radius.Client.Main.GuiFramework
 		}
 
 		/// <summary>
+		/// With no licence, every boolean access right on a copy of the profile is cleared except
+		/// CanPerformAppimgUpdates, which keeps its value. The server-update and settings commands
+		/// therefore stay usable, and the session's own profile is left unchanged.
+		/// </summary>
+		internal static UserProfile ApplyLicence(UserProfile profile, string licenseInfo)
+		{
+			if (!string.IsNullOrEmpty(licenseInfo))
+				return profile;
+			var profileWithoutAppimgUpdates = profile.Clone();
+			var canPerformAppimgUpdateSetting = profileWithoutAppimgUpdates.AccessRights.CanPerformAppimgUpdates;
+			SetAllBoolsFalse(profileWithoutAppimgUpdates.AccessRights);
+			profileWithoutAppimgUpdates.AccessRights.CanPerformAppimgUpdates = canPerformAppimgUpdateSetting;
+			return profileWithoutAppimgUpdates;
+		}
+
+		/// <summary>
 		/// Sets every public bool property to false through reflection, so rights added later are
 		/// cleared as well.
 		/// </summary>
-		private void SetAllBoolsFalse(object obj)
+		private static void SetAllBoolsFalse(object obj)
 		{
 			foreach (var boolProperty in obj.GetType().GetProperties().Where(x => x.PropertyType == typeof(bool)))
 			{
