@@ -277,7 +277,8 @@ public class GenericTcpClient<TPdu> : IPduClient<TPdu>, ISsiObject {
 		}
 	}
 
-	private async void ExecuteRead(CancellationToken ct) {
+	// A Task, not void, so that Stop waits for the loop to end before a new Start begins.
+	private async Task ExecuteRead(CancellationToken ct) {
 		while(!ct.IsCancellationRequested) {
 			_tcpClient = new TcpClient() { ReceiveTimeout = 15000, SendTimeout = 10000, NoDelay = this.DisableNagle };
 			var recBuffer = new byte[65536];

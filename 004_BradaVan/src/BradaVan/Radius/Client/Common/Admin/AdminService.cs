@@ -287,9 +287,10 @@ public class AdminService : IDisposable
             var r = await SendDownloadCommand(CancellationToken.None, AdminDownloadCommand.DownloadCommandData, remoteFileName);
             var bytes = r.Data.ToByteArray();
             len += bytes.Length;
-            // Fraction from 0 to 1: 400,000 of 1,600,000 bytes gives 0.25.
+            // Fraction from 0 to 1: 400,000 of 1,600,000 bytes gives 0.25. The window takes a
+            // percentage.
             var prc = (double)len / fileSize;
-            prog.ProgressUpdate(prc);
+            prog.ProgressUpdate(prc * 100);
             progressCallback?.Invoke(prc);
 
             // Either condition ends the loop. A chunk received after cancellation is not written.

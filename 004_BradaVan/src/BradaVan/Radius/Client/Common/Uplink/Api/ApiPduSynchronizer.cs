@@ -78,7 +78,9 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api
 				RequestId = Google.Protobuf.ByteString.CopyFrom(reqId.ToByteArray())
 			};
 
-			var tcs = new TaskCompletionSource<ApiPdu>();
+			// The reply is set on the transport's receive loop; the caller's code must not go on
+			// running there, or a caller that stops the transport waits for itself.
+			var tcs = new TaskCompletionSource<ApiPdu>(TaskCreationOptions.RunContinuationsAsynchronously);
 			_pendingRequests.TryAdd(reqId, tcs);
 			try
 			{
