@@ -46,10 +46,12 @@ namespace BradaVan.Radius.Client.Main.Utils
             foreach (var item in GetSplitterBoxMetadatas(this))
             {
                 item.Index = index++;
+                // Set before the data context: a binding that shows the section hidden calls back
+                // into the SplitterBox at once.
+                item.SplitterBox = this;
                 // The metadata is not in the visual tree, so it gets the data context here to make
                 // its bindings work.
                 item.DataContext = DataContext;
-                item.SplitterBox = this;
             }
 
             DoRefreshLayout();

@@ -48,6 +48,22 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
             (DataContext as ChannelsEditorChannelVM)?.AddedMembersDropped(userId);
         }
 
+        /// <summary>
+        /// A ListBox's SelectedItems cannot be bound, so the member selection is copied here. The
+        /// event is handled so it does not bubble into the channel list's own selection.
+        /// </summary>
+        private void Members_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            e.Handled = true;
+            if (!(DataContext is ChannelsEditorChannelVM vm))
+                return;
+
+            foreach (ChannelsEditorChannelMemberVM item in e.RemovedItems)
+                vm.SelectedItems.Remove(item);
+            foreach (ChannelsEditorChannelMemberVM item in e.AddedItems)
+                vm.SelectedItems.Add(item);
+        }
+
         private bool TryGetUserId(IDataObject dataObj, out UserId userId)
         {
             userId = default;

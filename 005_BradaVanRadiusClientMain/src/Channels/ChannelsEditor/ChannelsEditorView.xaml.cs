@@ -103,6 +103,20 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
         }
 
         /// <summary>
+        /// A ListView's SelectedItems cannot be bound, so the channel selection is copied here.
+        /// </summary>
+        private void Channels_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (!(DataContext is ChannelsEditorVM channelsEditorVM))
+                return;
+
+            foreach (ChannelsEditorChannelVM item in e.RemovedItems)
+                channelsEditorVM.SelectedItems.Remove(item);
+            foreach (ChannelsEditorChannelVM item in e.AddedItems)
+                channelsEditorVM.SelectedItems.Add(item);
+        }
+
+        /// <summary>
         /// CanExecute guards the call, so a double-click does nothing when no channel can be shown.
         /// </summary>
         private void Control_OnMouseDoubleClick(object sender, MouseButtonEventArgs e)

@@ -74,8 +74,9 @@ namespace BradaVan.Radius.Client.Main.Channels.Dashboard.ChannelDashboardItem
             foreach (var channel in _channelRepository.Items)
             {
                 // Only one channel can match the saved PTT selection, but every channel is
-                // checked, including hidden ones.
-                if (_preferences.Preferences.PttSelectedChannelId == channel.Id.InternalId)
+                // checked, including hidden ones. SelectForPtt toggles, so a channel that is
+                // already selected is left as it is.
+                if (_preferences.Preferences.PttSelectedChannelId == channel.Id.InternalId && _pttController.SelectedItem != channel)
                 {
                     _pttController.SelectForPtt(channel);
                 }

@@ -47,6 +47,15 @@ public partial class ClusterAreaView
 
     private void UIElement_OnPreviewMouseUp(object sender, MouseButtonEventArgs e)
     {
+        // The drag sets the container's own Canvas.Left/Top, which hides the style's binding, so
+        // the place it was dropped at is written back to the cluster's saved appearance here.
+        if (_moving && VisualTreeHelper.GetParent((FrameworkElement)sender) is FrameworkElement container
+            && ((FrameworkElement)sender).DataContext is ClusterVM vm)
+        {
+            vm.ClusterAppearance.XPos = Canvas.GetLeft(container);
+            vm.ClusterAppearance.YPos = Canvas.GetTop(container);
+        }
+
         _moving = false;
         ((IInputElement)sender).ReleaseMouseCapture();
     }

@@ -42,10 +42,14 @@ public partial class ClusterCenterView : IHittable
     private void Center_OnMouseDown(object sender, MouseButtonEventArgs e)
     {
         ((UIElement)sender).CaptureMouse();
+        if (Vm != null && Vm.MouseDownCommand.CanExecute(null))
+            Vm.MouseDownCommand.Execute(null);
     }
 
     private void Center_OnMouseUp(object sender, MouseButtonEventArgs e)
     {
         ((UIElement)sender).ReleaseMouseCapture();
+        if (Vm != null && Vm.MouseUpCommand.CanExecute(null))
+            Vm.MouseUpCommand.Execute(null);
     }
 }
