@@ -139,8 +139,8 @@ namespace BradaVan.Radius.Client.Main.ControlHeads
             }
             if (_controlHeadWindows.TryGetValue(deviceId, out var window))
             {
-                // The window may already be hidden by its own Closing handler, which cancels the
-                // close; such a window is only dropped from the map.
+                // The window may already be hidden by its own Closing handler, while it is closing;
+                // such a window is only dropped from the map.
                 if (window.IsVisible)
                 {
                     window.Close();

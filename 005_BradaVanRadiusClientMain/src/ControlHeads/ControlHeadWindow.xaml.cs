@@ -67,13 +67,12 @@ namespace BradaVan.Radius.Client.Main.ControlHeads
         }
 
         /// <summary>
-        /// The window is only hidden and the close cancelled; the manager then closes, deregisters
-        /// and drops it through Session_Aborting.
+        /// The window is hidden first, so the manager, which closes, deregisters and drops it through
+        /// Session_Aborting, only drops it and does not close it a second time.
         /// </summary>
         private void On_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             Visibility = Visibility.Hidden;
-            e.Cancel = true;
             var deviceId = (DataContext as ControlHeadVM).DeviceId;
             _controlHeadManager?.Session_Aborting(deviceId);
         }

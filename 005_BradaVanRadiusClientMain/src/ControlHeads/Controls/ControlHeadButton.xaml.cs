@@ -40,6 +40,10 @@ namespace BradaVan.Radius.Client.Main.ControlHeads.Controls
             var element = (UIElement)sender;
             element.CaptureMouse();
             ((Border)element).Background = btnDownBush;
+            // The button's code travels in its Tag, which the view model reads from the event's
+            // source, so the event handed on names this button as its source.
+            (DataContext as ControlHeadVM)?.ButtonMouseDownCommand.Execute(
+                new MouseButtonEventArgs(e.MouseDevice, e.Timestamp, e.ChangedButton) { RoutedEvent = e.RoutedEvent, Source = this });
             // Marking the tunnelling event handled also suppresses the bubbling MouseDown for
             // ordinary listeners.
             e.Handled = true;

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu;
 
@@ -12,5 +13,18 @@ public partial class HarrisKduControlHead : ControlHeadUserControl
     public HarrisKduControlHead()
     {
         InitializeComponent();
+    }
+
+    /// <summary>
+    /// PTT is held while the left button is down on the PTT button.
+    /// </summary>
+    private void Ptt_OnMouseDown(object sender, MouseButtonEventArgs e)
+    {
+        ((ControlHeadVM)DataContext).PttDownCommand.Execute(null);
+    }
+
+    private void Ptt_OnMouseUp(object sender, MouseButtonEventArgs e)
+    {
+        ((ControlHeadVM)DataContext).PttUpCommand.Execute(null);
     }
 }

@@ -38,7 +38,8 @@ namespace BradaVan.Radius.Client.Main.Devices.Editor
 
             _deviceRepository.ItemUpdated += _deviceRepository_ItemUpdated;
 
-            SupportedDeviceProfileChoices = new ObservableCollection<DeviceProfileVM>(_deviceRepository.DeviceProfiles);
+            // The profiles stay null until the repository's first load; the choices are then empty.
+            SupportedDeviceProfileChoices = new ObservableCollection<DeviceProfileVM>(_deviceRepository.DeviceProfiles ?? new DeviceProfileVM[0]);
             
             ShowCredentialsCommand = new RelayCommand(ShowCredentials);
             CredentialsVM = new CredentialsVM();
@@ -157,7 +158,7 @@ namespace BradaVan.Radius.Client.Main.Devices.Editor
                 CredentialsVM.Password = _selectedDevice.Dto.Password;
                 CredentialsVM.PasswordRetyped= _selectedDevice.Dto.Password;
                 _selfSet = true;
-                SelectedDeviceProfile = _deviceRepository.DeviceProfiles.FirstOrDefault(x=>  x.ProfileId == _selectedDevice.Dto.DeviceKind);
+                SelectedDeviceProfile = _deviceRepository.DeviceProfiles?.FirstOrDefault(x=>  x.ProfileId == _selectedDevice.Dto.DeviceKind);
                 PopulateDeviceProfileItemsString(_selectedDevice.Dto.CfgItem);
                 CfgItemsVM.Reset(_selectedDevice.Dto.CfgItem);
                 OnPropertyChanged(nameof(SelectedPriority));

@@ -1,14 +1,29 @@
 using System.Windows.Controls;
+using BradaVan.Radius.Client.Common.Devices;
 
 namespace BradaVan.Radius.Client.Main.Devices.Editor;
 
 public partial class DevicesEditorView : UserControl
 {
     /// <summary>
-    /// Code-behind holds no logic; the layout comes entirely from the markup.
+    /// Code-behind holds no logic beyond copying the list's selection; the layout comes entirely
+    /// from the markup.
     /// </summary>
     public DevicesEditorView()
     {
         InitializeComponent();
+    }
+
+    /// <summary>
+    /// A ListView's SelectedItems cannot be bound, so the selection is copied into the view
+    /// model's collection, which enables Delete and opens the detail editor.
+    /// </summary>
+    private void Devices_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        var selectedItems = ((DevicesEditorVM)DataContext).SelectedItems;
+        foreach (DeviceVM item in e.RemovedItems)
+            selectedItems.Remove(item);
+        foreach (DeviceVM item in e.AddedItems)
+            selectedItems.Add(item);
     }
 }

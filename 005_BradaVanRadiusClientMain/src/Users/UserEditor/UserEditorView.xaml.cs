@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using BradaVan.Radius.Client.Common.Users.Profiles;
 
 namespace BradaVan.Radius.Client.Main.Users.UserEditor
 {
@@ -11,6 +12,19 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
         public UserEditorView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// A ListBox's SelectedItems cannot be bound, so the selection is copied into the view
+        /// model's collection, which enables Delete.
+        /// </summary>
+        private void UserProfiles_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var selectedItems = ((UserEditorVM)DataContext).SelectedItems;
+            foreach (UserProfileVM item in e.RemovedItems)
+                selectedItems.Remove(item);
+            foreach (UserProfileVM item in e.AddedItems)
+                selectedItems.Add(item);
         }
     }
 }

@@ -112,8 +112,25 @@ public class UserProfilesEditorVM : ViewModelBase, IDisposable
         }
     }
 
-    private void Rename(object c)
+    private async void Rename(object c)
     {
+        // The command already needs exactly one selection; this guards direct calls.
+        if (SelectedItems.Count != 1) { return; }
+
+        var userProfile = SelectedItems[0];
+
+        // Cancelling the prompt leaves the name unchanged; the renamed profile reaches the list
+        // through the repository's update.
+        if (!Io.GetStringFromUser(out var newName, "", "User Profile Name:", userProfile.Name))
+        {
+            return;
+        }
+
+        var error = await _userProfileRepository.Rename(userProfile.Id, newName);
+        if (!string.IsNullOrEmpty(error))
+        {
+            Io.ShowErrorMessage(error);
+        }
     }
 
     private async void Delete(object c)

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using BradaVan.Radius.Client.Common.Users.Profiles;
 
 namespace BradaVan.Radius.Client.Main.Users.UserProfileEditor;
 
@@ -11,5 +12,18 @@ public partial class UserProfilesEditorView : UserControl
     public UserProfilesEditorView()
     {
         InitializeComponent();
+    }
+
+    /// <summary>
+    /// A ListBox's SelectedItems cannot be bound, so the selection is copied into the view model's
+    /// collection, which enables Delete and Rename and opens the detail editor.
+    /// </summary>
+    private void UserProfiles_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        var selectedItems = ((UserProfilesEditorVM)DataContext).SelectedItems;
+        foreach (UserProfileVM item in e.RemovedItems)
+            selectedItems.Remove(item);
+        foreach (UserProfileVM item in e.AddedItems)
+            selectedItems.Add(item);
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using BradaVan.Radius.Client.Common.ZoneSites;
 
 namespace BradaVan.Radius.Client.Main.ZoneSites.Editor
 {
@@ -11,6 +12,19 @@ namespace BradaVan.Radius.Client.Main.ZoneSites.Editor
       {
          // Loads the markup; named elements are null until this returns.
          InitializeComponent();
+      }
+
+      /// <summary>
+      /// A ListView's SelectedItems cannot be bound, so the selection is copied into the view
+      /// model's collection, which enables Delete and opens the detail editor.
+      /// </summary>
+      private void Sites_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+      {
+         var selectedItems = ((ZoneSitesEditorVM)DataContext).SelectedItems;
+         foreach (ZoneSiteVM item in e.RemovedItems)
+            selectedItems.Remove(item);
+         foreach (ZoneSiteVM item in e.AddedItems)
+            selectedItems.Add(item);
       }
    }
 }

@@ -47,6 +47,12 @@ public class HarrisKduDisplay
             case ClearAreaPdu ca:
                 ClearArea(ca);
                 break;
+            case ResetScreenPdu:
+                // Everything drawn lies in an area, so erasing every area clears the screen; the
+                // areas are forgotten too.
+                foreach (var areaId in _areas.Keys)
+                    DoRemoveArea(areaId);
+                break;
         }
 
         return new ResultPdu(pdu.Opcode);

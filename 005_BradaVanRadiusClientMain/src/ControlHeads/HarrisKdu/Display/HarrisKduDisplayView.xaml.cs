@@ -4,7 +4,7 @@ namespace BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.Display
     public partial class HarrisKduDisplayView
     {
         /// <summary>
-        /// All appearance comes from the ControlHeadDisplayUserControl base class.
+        /// Shows the KDU display; the base class only lets the view be found by its control head id.
         /// </summary>
         public HarrisKduDisplayView()
         {
