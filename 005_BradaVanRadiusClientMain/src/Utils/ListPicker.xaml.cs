@@ -63,10 +63,7 @@ namespace BradaVan.Radius.Client.Main.Utils
         /// </summary>
         private void List_OnSelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
-            foreach (var item in e.RemovedItems)
-                SelectedItems.Remove(item);
-            foreach (var item in e.AddedItems)
-                SelectedItems.Add(item);
+            SelectedItems.ApplySelectionChange(e);
         }
 
         private void Button_Click(object sender, RoutedEventArgs e)

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using BradaVan.Radius.Client.Common.Users;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
 {
@@ -58,10 +59,7 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
             if (!(DataContext is ChannelsEditorChannelVM vm))
                 return;
 
-            foreach (ChannelsEditorChannelMemberVM item in e.RemovedItems)
-                vm.SelectedItems.Remove(item);
-            foreach (ChannelsEditorChannelMemberVM item in e.AddedItems)
-                vm.SelectedItems.Add(item);
+            vm.SelectedItems.ApplySelectionChange(e);
         }
 
         private bool TryGetUserId(IDataObject dataObj, out UserId userId)

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using BradaVan.Radius.Client.Common.Assets;
 using BradaVan.Radius.Client.Common.Users;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
 {
@@ -110,10 +111,7 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
             if (!(DataContext is ChannelsEditorVM channelsEditorVM))
                 return;
 
-            foreach (ChannelsEditorChannelVM item in e.RemovedItems)
-                channelsEditorVM.SelectedItems.Remove(item);
-            foreach (ChannelsEditorChannelVM item in e.AddedItems)
-                channelsEditorVM.SelectedItems.Add(item);
+            channelsEditorVM.SelectedItems.ApplySelectionChange(e);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.Devices;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Devices.Editor;
 
@@ -20,10 +20,6 @@ public partial class DevicesEditorView : UserControl
     /// </summary>
     private void Devices_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        var selectedItems = ((DevicesEditorVM)DataContext).SelectedItems;
-        foreach (DeviceVM item in e.RemovedItems)
-            selectedItems.Remove(item);
-        foreach (DeviceVM item in e.AddedItems)
-            selectedItems.Add(item);
+        ((DevicesEditorVM)DataContext).SelectedItems.ApplySelectionChange(e);
     }
 }

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.Users.Profiles;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Users.UserEditor
 {
@@ -20,11 +20,7 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
         /// </summary>
         private void UserProfiles_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            var selectedItems = ((UserEditorVM)DataContext).SelectedItems;
-            foreach (UserProfileVM item in e.RemovedItems)
-                selectedItems.Remove(item);
-            foreach (UserProfileVM item in e.AddedItems)
-                selectedItems.Add(item);
+            ((UserEditorVM)DataContext).SelectedItems.ApplySelectionChange(e);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.Channels;
-using BradaVan.Radius.Client.Common.Users;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Users.UserProfileEditor;
 
@@ -21,19 +20,11 @@ public partial class UserProfileEditorView : UserControl
     /// </summary>
     private void AssignedChannels_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        var selectedItems = ((UserProfileEditorVM)DataContext).SelectedAssignedChannels;
-        foreach (ChannelVM item in e.RemovedItems)
-            selectedItems.Remove(item);
-        foreach (ChannelVM item in e.AddedItems)
-            selectedItems.Add(item);
+        ((UserProfileEditorVM)DataContext).SelectedAssignedChannels.ApplySelectionChange(e);
     }
 
     private void AssignedUsers_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        var selectedItems = ((UserProfileEditorVM)DataContext).SelectedAssignedUsers;
-        foreach (UserVM item in e.RemovedItems)
-            selectedItems.Remove(item);
-        foreach (UserVM item in e.AddedItems)
-            selectedItems.Add(item);
+        ((UserProfileEditorVM)DataContext).SelectedAssignedUsers.ApplySelectionChange(e);
     }
 }

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.Users.Profiles;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Users.UserProfileEditor;
 
@@ -20,10 +20,6 @@ public partial class UserProfilesEditorView : UserControl
     /// </summary>
     private void UserProfiles_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-        var selectedItems = ((UserProfilesEditorVM)DataContext).SelectedItems;
-        foreach (UserProfileVM item in e.RemovedItems)
-            selectedItems.Remove(item);
-        foreach (UserProfileVM item in e.AddedItems)
-            selectedItems.Add(item);
+        ((UserProfilesEditorVM)DataContext).SelectedItems.ApplySelectionChange(e);
     }
 }

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using BradaVan.Radius.Client.Common.ZoneSites;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.ZoneSites.Editor
 {
@@ -20,11 +20,7 @@ namespace BradaVan.Radius.Client.Main.ZoneSites.Editor
       /// </summary>
       private void Sites_OnSelectionChanged(object sender, SelectionChangedEventArgs e)
       {
-         var selectedItems = ((ZoneSitesEditorVM)DataContext).SelectedItems;
-         foreach (ZoneSiteVM item in e.RemovedItems)
-            selectedItems.Remove(item);
-         foreach (ZoneSiteVM item in e.AddedItems)
-            selectedItems.Add(item);
+         ((ZoneSitesEditorVM)DataContext).SelectedItems.ApplySelectionChange(e);
       }
    }
 }

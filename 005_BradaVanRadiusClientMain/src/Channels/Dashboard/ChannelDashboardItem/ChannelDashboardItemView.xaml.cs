@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using System.Windows.Input;
-using BradaVan.Radius.Client.Common.Channels;
+using BradaVan.Radius.Client.Main.Utils;
 
 namespace BradaVan.Radius.Client.Main.Channels.Dashboard.ChannelDashboardItem;
 
@@ -39,9 +39,6 @@ public partial class ChannelEditorView : UserControl
         if (Vm == null)
             return;
 
-        foreach (ChannelMemberVM item in e.RemovedItems)
-            Vm.SelectedItems.Remove(item);
-        foreach (ChannelMemberVM item in e.AddedItems)
-            Vm.SelectedItems.Add(item);
+        Vm.SelectedItems.ApplySelectionChange(e);
     }
 }
