@@ -296,6 +296,23 @@ namespace BradaVan.Common.Visual.SyTree
 		}
 
 		/// <summary>
+		/// Enter and leaving the edit box both commit the new name.
+		/// </summary>
+		void Etb_OnKeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.Key == Key.Enter)
+			{
+				((sender as FrameworkElement)?.DataContext as SyTreeNodeVM)?.RenameFinished();
+				e.Handled = true;
+			}
+		}
+
+		void Etb_OnLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+		{
+			((sender as FrameworkElement)?.DataContext as SyTreeNodeVM)?.RenameFinished();
+		}
+
+		/// <summary>
 		/// Sets/ clears the value whether item is selected or not. For manupulating item selection only.
 		/// </summary>
 		/// <param name="treeViewItem">Item whose value is to be set/ clear.</param>
