@@ -112,7 +112,7 @@ internal class Gui : IDisposable, IDeviceEditorLauncher
             OutsideIpAddress = settings[settingNames[0]] ?? "",
             OutsideNetMask = settings[settingNames[1]] ?? "",
             OutsideGateway = settings[settingNames[2]] ?? "",
-            LicenseInformation = _sessionProvider.SessionInfo.LicenseInfo ?? "(no license found)",
+            LicenseInformation = string.IsNullOrEmpty(_sessionProvider.SessionInfo.LicenseInfo) ? "(no license found)" : _sessionProvider.SessionInfo.LicenseInfo,
             License = settings[settingNames[3]] ?? ""
         };
         var win = new ServerSettingsWindow { DataContext = vm };

@@ -1,4 +1,6 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Windows;
 using System.Windows.Controls;
 
 namespace BradaVan.Radius.Client.Main.Utils
@@ -15,6 +17,19 @@ namespace BradaVan.Radius.Client.Main.Utils
                 selectedItems.Remove(item);
             foreach (T item in e.AddedItems)
                 selectedItems.Add(item);
+        }
+
+        /// <summary>
+        /// The Command tab's lists are built anew each time the tab is shown again, so a list's
+        /// selection lasts only while it is shown: on Loaded the view model's collection is set to
+        /// what the list shows, on Unloaded it is emptied.
+        /// </summary>
+        internal static void MatchSelection<T>(this ICollection<T> selectedItems, RoutedEventArgs e, IList shown)
+        {
+            selectedItems.Clear();
+            if (e.RoutedEvent == FrameworkElement.LoadedEvent)
+                foreach (T item in shown)
+                    selectedItems.Add(item);
         }
     }
 }

@@ -56,6 +56,7 @@ namespace BradaVan.Tests.Client
 
             await uplink.Stop();
             Assert.False(uplink.Session.IsStarted);
+            Assert.False(uplink.Session.IsConnected);
             Assert.Equal(1, disconnected);
 
             Assert.True(await uplink.Start("operator2", "radius", Stub.Host, server.Port), uplink.LastError);

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using BradaVan.Global.ExtensionClasses;
 using BradaVan.Global.FileIO;
 using Xunit;
@@ -40,6 +41,33 @@ namespace BradaVan.Tests.Global
             Assert.Equal(6, buffer.Dequeue(result, 0, 10));
             Assert.Equal(new byte[] { 3, 4, 5, 6, 7, 8 }, result);
             Assert.Equal(0, buffer.Length);
+        }
+
+        [Fact]
+        public void CircularByteBufferPassesEveryByteOnceInOrderBetweenAWriterAndAReaderThread()
+        {
+            const int count = 200000;
+            var buffer = new CircularByteBuffer(16);
+            var writer = Task.Run(() =>
+            {
+                for (var i = 0; i < count; i += 37)
+                {
+                    var chunk = new byte[Math.Min(37, count - i) * 4];
+                    for (var j = 0; j < chunk.Length / 4; j++)
+                        BitConverter.GetBytes(i + j).CopyTo(chunk, j * 4);
+                    buffer.Enqueue(chunk, 0, chunk.Length);
+                }
+            });
+
+            var received = new byte[count * 4];
+            var read = 0;
+            while (read < received.Length && !(writer.IsCompleted && buffer.Length == 0))
+                read += buffer.Dequeue(received, read, Math.Min(641, received.Length - read));
+            writer.Wait();
+
+            Assert.Equal(received.Length, read);
+            for (var i = 0; i < count; i++)
+                Assert.Equal(i, BitConverter.ToInt32(received, i * 4));
         }
     }
 }

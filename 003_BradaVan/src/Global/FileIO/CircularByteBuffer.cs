@@ -4,10 +4,11 @@ namespace BradaVan.Global.FileIO
 {
     /// <summary>
     /// A byte FIFO over a ring buffer. Enqueue grows the ring when it is full, so no data is lost.
-    /// Not thread safe.
+    /// Each call holds a lock, so one thread may write while another reads.
     /// </summary>
     public class CircularByteBuffer
     {
+        private readonly object _sync = new object();
         private byte[] _buffer;
         private int _head;
 
@@ -23,19 +24,25 @@ namespace BradaVan.Global.FileIO
 
         public void Clear()
         {
-            _head = 0;
-            Length = 0;
+            lock (_sync)
+            {
+                _head = 0;
+                Length = 0;
+            }
         }
 
         public void Enqueue(byte[] data, int offset, int count)
         {
-            if (Length + count > _buffer.Length)
-                Grow(Length + count);
-            var tail = (_head + Length) % _buffer.Length;
-            var first = Math.Min(count, _buffer.Length - tail);
-            Array.Copy(data, offset, _buffer, tail, first);
-            Array.Copy(data, offset + first, _buffer, 0, count - first);
-            Length += count;
+            lock (_sync)
+            {
+                if (Length + count > _buffer.Length)
+                    Grow(Length + count);
+                var tail = (_head + Length) % _buffer.Length;
+                var first = Math.Min(count, _buffer.Length - tail);
+                Array.Copy(data, offset, _buffer, tail, first);
+                Array.Copy(data, offset + first, _buffer, 0, count - first);
+                Length += count;
+            }
         }
 
         /// <summary>
@@ -43,13 +50,16 @@ namespace BradaVan.Global.FileIO
         /// </summary>
         public int Dequeue(byte[] data, int offset, int count)
         {
-            count = Math.Min(count, Length);
-            var first = Math.Min(count, _buffer.Length - _head);
-            Array.Copy(_buffer, _head, data, offset, first);
-            Array.Copy(_buffer, 0, data, offset + first, count - first);
-            _head = (_head + count) % _buffer.Length;
-            Length -= count;
-            return count;
+            lock (_sync)
+            {
+                count = Math.Min(count, Length);
+                var first = Math.Min(count, _buffer.Length - _head);
+                Array.Copy(_buffer, _head, data, offset, first);
+                Array.Copy(_buffer, 0, data, offset + first, count - first);
+                _head = (_head + count) % _buffer.Length;
+                Length -= count;
+                return count;
+            }
         }
 
         private void Grow(int needed)

@@ -62,6 +62,11 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
             vm.SelectedItems.ApplySelectionChange(e);
         }
 
+        private void Members_OnLoadedOrUnloaded(object sender, RoutedEventArgs e)
+        {
+            (DataContext as ChannelsEditorChannelVM)?.SelectedItems.MatchSelection(e, Members.SelectedItems);
+        }
+
         private bool TryGetUserId(IDataObject dataObj, out UserId userId)
         {
             userId = default;

@@ -96,6 +96,9 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
         private void UIElement_OnPreviewDrop(object sender, DragEventArgs e)
         {
             // The drop runs the same checks again, so an unknown or duplicate user is never added.
+            // In add-member mode drops go to the channels only, never to the new channel box.
+            if (!((ChannelsEditorVM) DataContext).AllowDropInNewChannelBox)
+                return;
             var assetVM = GetAssetVMIfDropAcceptable(e.Data);
             if (assetVM is null)
                 return;
@@ -112,6 +115,11 @@ namespace BradaVan.Radius.Client.Main.Channels.ChannelsEditor
                 return;
 
             channelsEditorVM.SelectedItems.ApplySelectionChange(e);
+        }
+
+        private void Channels_OnLoadedOrUnloaded(object sender, RoutedEventArgs e)
+        {
+            (DataContext as ChannelsEditorVM)?.SelectedItems.MatchSelection(e, ic.SelectedItems);
         }
 
         /// <summary>

@@ -161,12 +161,13 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
 
         private void RemoveItemFromTree(IUserTreeNodeItem item)
         {
-            // FindGroupNode and FindUserNode return null for an item that is not in the tree, and
-            // a root node has a null Parent, so both lines below throw in those cases.
+            // FindGroupNode and FindUserNode return null for an item that is not in the tree, so
+            // both removals below throw in that case. A root group has no parent and leaves the
+            // tree's root nodes.
             if (item is UserGroupVM userGroup)
             {
                 var node = FindGroupNode(userGroup.Id);
-                node.Parent.ChildNodes.Remove(node);
+                (node.Parent?.ChildNodes ?? SyTreeVM.RootNodes).Remove(node);
                 return;
             }
             if (item is UserVM user)

@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BradaVan.Radius.Client.Main.Utils;
@@ -40,5 +41,10 @@ public partial class ChannelEditorView : UserControl
             return;
 
         Vm.SelectedItems.ApplySelectionChange(e);
+    }
+
+    private void Members_OnLoadedOrUnloaded(object sender, RoutedEventArgs e)
+    {
+        Vm?.SelectedItems.MatchSelection(e, Members.SelectedItems);
     }
 }

@@ -138,6 +138,7 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
                 LS.WriteException(e);
             }
 
+            IsConnected = false;
             IsStarted = false;
         }
 
@@ -263,6 +264,7 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients
 
 
                 // reconnect
+                IsConnected = false;
                 try
                 {
                     // A failed first attempt ends the loop for good and lets Start return false.
