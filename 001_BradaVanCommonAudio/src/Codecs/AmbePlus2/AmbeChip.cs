@@ -48,8 +48,7 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2
         public async Task Start()
         {
             LS.WriteNormal($"Starting AMBE chip on {_ser.PortName} with {_codecs.Length} channels.");
-            // A failed open is only logged. Codec Init still runs below and will time out on each
-            // channel.
+            // A failed open is logged and rethrown, so no codec channel is initialized.
             try
             {
                 _ser.Open();
@@ -58,6 +57,7 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2
             {
                 LS.WriteError("Unable to open serial port " + _ser.PortName);
                 LS.WriteException(e);
+                throw;
             }
 
             foreach (var codec in _codecs)

@@ -45,13 +45,20 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2
 
             foreach (var chip in _chips)
             {
+                // A chip whose port cannot be opened is logged by the chip, and its channels are
+                // not pooled, so Allocate hands out the null codec instead.
+                try
+                {
+                    await chip.Start();
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
                 foreach (var codec in chip.Codecs)
                 {
-                    // Codecs are queued before their chip has started, so Allocate during Start
-                    // can return a channel that is not yet initialized.
                     _availableCodecs.Enqueue(codec);
                 }
-                await chip.Start();
             }
 
             _started = true;
