@@ -96,8 +96,14 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2.Protocol
                         _pt = (AmbePacketType)buffer[i++];
                         _state++;
                         // _size counts the fields plus separator plus parity, so the last two data
-                        // bytes must be 0x2f and parity. A size of 0 makes the next data byte
-                        // index out of range.
+                        // bytes must be 0x2f and parity. A size below 2 cannot hold them and is
+                        // rejected.
+                        if (_size < 2)
+                        {
+                            DataError("invalid packet size.");
+                            _state = State.LookingForStartByte;
+                            break;
+                        }
                         _data = new byte[_size];
                         _dataPos = 0;
                         break;
