@@ -110,7 +110,7 @@ public class SilkCodec : ISsiObject, IDisposable
     public bool TryDecodeFile(string inputFileName, string outputFileName)
     {
         using var inputStream = System.IO.File.OpenRead(inputFileName);
-        using var outputStream = System.IO.File.OpenWrite(outputFileName);
+        using var outputStream = System.IO.File.Create(outputFileName);
         return TryDecodeStream(inputStream, outputStream);
     }
 
