@@ -159,6 +159,12 @@ namespace BradaVan.Common.Audio.Player
                     }
                 }
 
+                if (_waveOut != null)
+                {
+                    _waveOut.Stop();
+                    _waveOut.Dispose();
+                }
+
                 _waveOut = new WaveOut
                 {
                     DeviceNumber = _deviceID
