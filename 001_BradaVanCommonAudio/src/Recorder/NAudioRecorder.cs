@@ -98,13 +98,13 @@ namespace BradaVan.Common.Audio.Recorder
                         SamplingRate = _waveFormat.SampleRate // 8,000 for 8k, 16,000 for 16k, ...
                     };
                 }
-                var buffer = new byte[e.Buffer.Length];
+                var buffer = new byte[e.BytesRecorded];
                 _sineWaveGenerator.FillNextAudioBuffer(buffer);
                 NewSamples?.Invoke(this, buffer);
             }
             else
             {
-                NewSamples?.Invoke(this, e.Buffer);
+                NewSamples?.Invoke(this, e.Buffer.Take(e.BytesRecorded).ToArray());
             }
         }
 
