@@ -241,9 +241,9 @@ namespace BradaVan.Common.Audio.Recorder
 
                 try
                 {
-                    // MuLawEncoder returns Buffer.Length/2 bytes, which matches the count enqueued
-                    // here.
-                    _source.Enqueue(MuLawEncoder(e.Buffer), 0, e.Buffer.Length / 2);
+                    // MuLawEncoder returns Buffer.Length/2 bytes. Only the first BytesRecorded/2
+                    // of them come from recorded samples, and only those are enqueued here.
+                    _source.Enqueue(MuLawEncoder(e.Buffer), 0, e.BytesRecorded / 2);
 
                     // The test is strictly greater than 640, so a buffer holding exactly 640 bytes
                     // waits for more data before a block is emitted.
