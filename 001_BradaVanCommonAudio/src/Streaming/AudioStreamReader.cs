@@ -95,7 +95,7 @@ namespace BradaVan.Common.Audio.Streaming
             {
                 if (_waveFormat == WAVE_TYPE_GSM)
                 {
-                    _codec.Stop();
+                    _codec?.Stop();
                 }
             }
             // Stop is sent only when reading ran to completion; an early return from the try block
