@@ -141,6 +141,12 @@ public class AudioCombiner
         {
             throw new ArgumentException("must be 0 or 1", nameof(channel));
         }
+        while (count > MAX_BUFFER_SIZE)
+        {
+            ProcessAudio(channel, monoAudioBuffer, offset, MAX_BUFFER_SIZE);
+            offset += MAX_BUFFER_SIZE;
+            count -= MAX_BUFFER_SIZE;
+        }
         var newSize = count + _bufferSizes[channel];
         if (newSize > MAX_BUFFER_SIZE)
         {
