@@ -67,9 +67,11 @@ namespace BradaVan.Common.Audio.Utils
                 // is 2*pi*n*f/rate, a full sine; with 1 byte it runs at half the frequency.
                 double sampleValue = amplitude * Math.Sin((sampleCount * frequency * Math.PI) / samplingRate);
                 buffer[sampleIndex * bytesPerSample] = (byte)((int)sampleValue & 0xFF);
-                // Always writes two bytes per sample, so bytesPerSample 1 writes past its slot and
-                // the last sample can index past the buffer end.
-                buffer[sampleIndex * bytesPerSample + 1] = (byte)(((int)sampleValue & 0xFF00) >> 8);
+                // Writes the high byte only when each sample has two bytes.
+                if (bytesPerSample == 2)
+                {
+                    buffer[sampleIndex * bytesPerSample + 1] = (byte)(((int)sampleValue & 0xFF00) >> 8);
+                }
 
                 sampleCount += bytesPerSample;
             }
