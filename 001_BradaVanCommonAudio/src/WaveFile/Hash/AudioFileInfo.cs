@@ -36,10 +36,10 @@ public class AudioFileInfo
             AllBytes[offset++] = fileLen[i];
         }
 
-        // DataPos points at the data id, so its length field is 4 bytes later. The length runs up
-        // to the DRAVOZA chunk, e.g. DataPos 36, DravozaPos 1044 gives 1008.
+        // DataPos points at the data id, so its length field is 4 bytes later. The length runs from
+        // after the 8-byte chunk header up to the DRAVOZA chunk, e.g. DataPos 36, DravozaPos 1044 gives 1000.
         var dravozaDataPos = DataPos + 4;
-        var dravozaDataLen = BitConverter.GetBytes(DravozaPos - DataPos);
+        var dravozaDataLen = BitConverter.GetBytes(DravozaPos - DataPos - 8);
         offset = dravozaDataPos;
         for (int i = 0; i < dravozaDataLen.Length; i++)
         {
