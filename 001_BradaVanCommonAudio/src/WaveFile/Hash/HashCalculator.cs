@@ -58,7 +58,7 @@ public abstract class HashCalculator : IHashCalculator
     }
     public virtual bool VerifyHashWithoutXor(byte[] hash, int offset, int count)
     {
-        return Compare(hash, HashWithoutXor!, offset, count);
+        return Compare(HashWithoutXor!, hash, offset, count);
     }
     /// <summary>
     /// Lengths must match exactly; a1 is compared against a2 starting at a2Offset.
