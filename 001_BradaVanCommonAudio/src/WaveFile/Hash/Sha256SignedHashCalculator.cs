@@ -83,7 +83,7 @@ namespace BradaVan.Common.Audio.WaveFile.Hash
                     var privateKey = GetPrivateKey();
                     if (privateKey == null)
                         return null;
-                    _signedHash = privateKey.SignHash(_hashCalculator.HashWithoutXor!, "SHA256");
+                    _signedHash = privateKey.SignHash(_hashCalculator.HashWithoutXor!, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
                 }
                 return _signedHash;
             }
@@ -99,7 +99,7 @@ namespace BradaVan.Common.Audio.WaveFile.Hash
                 return false;
             }
 
-            return publicKey.VerifyHash(_hashCalculator.HashWithoutXor!, "SHA256", hash);
+            return publicKey.VerifyHash(_hashCalculator.HashWithoutXor!, hash, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         }
         public override bool VerifyHash(byte[] hash, int offset, int count)
         {
@@ -119,14 +119,14 @@ namespace BradaVan.Common.Audio.WaveFile.Hash
         {
             return VerifyHash(hash, offset, count);
         }
-        RSACryptoServiceProvider? GetPrivateKey()
+        RSA? GetPrivateKey()
         {
-            return (RSACryptoServiceProvider?)Certificate?.GetRSAPrivateKey();
+            return Certificate?.GetRSAPrivateKey();
         }
 
-        RSACryptoServiceProvider? GetPublicKey()
+        RSA? GetPublicKey()
         {
-            return (RSACryptoServiceProvider?)Certificate?.GetRSAPublicKey();
+            return Certificate?.GetRSAPublicKey();
         }
 
         X509Certificate2? GetCertificate()

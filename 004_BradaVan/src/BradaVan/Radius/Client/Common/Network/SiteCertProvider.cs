@@ -347,17 +347,15 @@ namespace BradaVan.Radius.Client.Common.Network
 
         /// <summary>
         /// Signs the SHA-256 hash of p's bytes in the system default encoding. Returns null on any
-        /// failure. If the key is not an RSACryptoServiceProvider, the cast gives null and SignData
-        /// throws, which is caught.
+        /// failure, such as a certificate without an RSA private key.
         /// </summary>
         internal byte[] SignString(X509Certificate2 c, string p)
         {
             try
             {
-                RSACryptoServiceProvider rsaprv = c.PrivateKey as RSACryptoServiceProvider;
+                RSA rsaprv = c.GetRSAPrivateKey();
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(p));
-                HashAlgorithm hashAlg = HashAlgorithm.Create("System.Security.Cryptography.SHA256");
-                return rsaprv.SignData(ms, hashAlg);
+                return rsaprv.SignData(ms, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
             }
             catch (Exception ex)
             {
