@@ -38,7 +38,7 @@ public static class BradaVanImages
             height += cropSize * 2;
         }
 
-        string keyName = GetKeyNameAndResourceAssembly(imageName, width, height, out var resourceAssembly);
+        string keyName = GetKeyNameAndResourceAssembly(imageName, width, height, out var resourceAssembly) + "_" + cropSize;
 
         //Get from image cache if available - Note: Was encountering freaky issues referencing drawing.image instead of drawing.bitmap
         if (__bitmapCache.TryGetValue(keyName, out var cachedImage))
@@ -71,7 +71,7 @@ public static class BradaVanImages
             height += cropSize * 2;
         }
 
-        string keyName = GetKeyNameAndResourceAssembly(imageName, width, height, out var resourceAssembly);
+        string keyName = GetKeyNameAndResourceAssembly(imageName, width, height, out var resourceAssembly) + "_" + cropSize;
 
         //Get from image cache if available
         if (__imageSourceCache.TryGetValue(keyName, out var cachedImage))
