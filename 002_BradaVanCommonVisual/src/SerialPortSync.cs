@@ -48,7 +48,7 @@ namespace BradaVan.Common.Visual
             {
                 if (_control.InvokeRequired)
                 {
-                    _control.Invoke(_syncPinChangedEvent, sender, e);
+                    _control.BeginInvoke(_syncPinChangedEvent, sender, e);
                 }
                 else
                 {
@@ -107,9 +107,9 @@ namespace BradaVan.Common.Visual
             {
                 if (_control.InvokeRequired)
                 {
-                    // Invoke blocks this serial event thread until the subscriber returns, so a
-                    // slow handler delays further reads.
-                    _control.Invoke(_syncDataEvent, buffer, bytes);
+                    // BeginInvoke queues the report to the control's thread without blocking this
+                    // serial event thread; each report carries its own buffer.
+                    _control.BeginInvoke(_syncDataEvent, buffer, bytes);
                 }
                 else
                 {
