@@ -182,7 +182,7 @@ namespace BradaVan.Common.Visual
             {
                 var _this = sender as SyComboBox;
                 var g = e.Graphics;
-                Brush brush = Brushes.White;
+                Brush brush = new SolidBrush(Color.White);
                 String txt = this.DisplayMember == "" ? Items[e.Index].ToString() : GetItemText(Items[e.Index]);
                 if ((e.State & System.Windows.Forms.DrawItemState.ComboBoxEdit) == System.Windows.Forms.DrawItemState.ComboBoxEdit)
                 {
