@@ -14,6 +14,9 @@ namespace BradaVan.Common.Visual
 		[DllImport("User32.dll", EntryPoint = "GetDCEx")]
 		internal extern static nint GetDCEx(nint hWnd, nint hRgn, int flags);
 
+		[DllImport("User32.dll", EntryPoint = "ReleaseDC")]
+		internal extern static int ReleaseDC(nint hWnd, nint hDC);
+
 		#region Attributes
 		private Color _borderEnabledColor;
         private Color _borderDisabledColor;
@@ -63,7 +66,8 @@ namespace BradaVan.Common.Visual
 			nint hRgn = System.IntPtr.Zero;
 			// Paints on a device context obtained from GetDCEx for this handle with the given
 			// flags, not on e.Graphics.
-			using (var graphics = Graphics.FromHdc(GetDCEx(hwnd, hRgn, 1027)))
+			nint hdc = GetDCEx(hwnd, hRgn, 1027);
+			using (var graphics = Graphics.FromHdc(hdc))
 			{
 				// DrawRectangle with a 1 px pen covers width + 1 pixels, so subtracting 1 keeps
 				// the right and bottom edges inside the control.
@@ -71,6 +75,7 @@ namespace BradaVan.Common.Visual
 				var borderPen = new Pen(Enabled? _borderEnabledColor : _borderDisabledColor, 1);
 				graphics.DrawRectangle(borderPen, drawingRect);
 			}
+			ReleaseDC(hwnd, hdc);
 		}
 		#endregion Methods
 	}
