@@ -362,7 +362,8 @@ namespace BradaVan.Common.Visual
 
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
-            currentTab = SelectedIndex;
+            if (!(ShowTabPreview && hovering))
+                currentTab = SelectedIndex;
             base.OnSelecting(e);
         }
 
