@@ -27,7 +27,9 @@ namespace BradaVan.Global.Configuration
                 // save error.
                 var ser = XmlSerializer.FromTypes(new[] { data.GetType() })[0];
                 // Creates missing parent folders first, because File.Create does not create them.
-                Directory.CreateDirectory(Path.GetDirectoryName(path) ?? "*");
+                var dir = Path.GetDirectoryName(path);
+                if (!string.IsNullOrEmpty(dir))
+                    Directory.CreateDirectory(dir);
                 // File.Create truncates any existing file.
                 using (var stream = File.Create(path))
                     ser.Serialize(stream, data);
