@@ -113,7 +113,7 @@ namespace BradaVan.Global.Crypto
         {
             foreach (var x509Extension in certificate.Extensions)
             {
-                if (x509Extension.Oid.FriendlyName == "Subject Key Identifier")
+                if (x509Extension.Oid.Value == "2.5.29.14")
                 {
                     return ((X509SubjectKeyIdentifierExtension)x509Extension).SubjectKeyIdentifier;
                 }
@@ -126,7 +126,7 @@ namespace BradaVan.Global.Crypto
         {
             foreach (var x509Extension in certificate.Extensions)
             {
-                if (x509Extension.Oid.FriendlyName == "Enhanced Key Usage")
+                if (x509Extension.Oid.Value == "2.5.29.37")
                 {
                     foreach (var x509Ext in ((X509EnhancedKeyUsageExtension)x509Extension).EnhancedKeyUsages)
                     {
@@ -146,7 +146,7 @@ namespace BradaVan.Global.Crypto
         {
             foreach (var x509Extension in certificate.Extensions)
             {
-                if (x509Extension.Oid.FriendlyName == "Basic Constraints")
+                if (x509Extension.Oid.Value == "2.5.29.19" || x509Extension.Oid.Value == "2.5.29.10")
                 {
                     return (X509BasicConstraintsExtension)x509Extension;
                 }
@@ -235,7 +235,7 @@ namespace BradaVan.Global.Crypto
         {
             foreach (var x509Extension in certificate.Extensions)
             {
-                if (x509Extension.Oid.FriendlyName == "Key Usage")
+                if (x509Extension.Oid.Value == "2.5.29.15")
                 {
                     return ((X509KeyUsageExtension)x509Extension).KeyUsages;
                 }
