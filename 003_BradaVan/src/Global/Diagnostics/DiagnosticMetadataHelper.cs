@@ -91,7 +91,7 @@ namespace BradaVan.Global.Diagnostics
             if (source == null || source.IsRecursive())
                 return Enumerable.Empty<DiagnosticDataPoint>();
 
-            return source.CollectDiagnosticMetadata().Select(item => new DiagnosticDataPoint(source, $"{name}{GroupSeparator}{item.Key}", item.Value));
+            return source.CollectDiagnosticMetadata().Select(item => new DiagnosticDataPoint(source, $"{name}{GroupSeparator}{item.Key}", item.Value, item.Priority));
         }
 
         public static IEnumerable<DiagnosticDataPoint> Collect(this ICollectDiagnosticDataByEvent source, EventHandler<CollectDiagnosticDataEventArgs> @event)
