@@ -107,12 +107,12 @@ namespace BradaVan.Global.Extensibility {
                     var elementAt = Expression.ArrayAccess(lazyResults, Expression.Constant(i));
 
                     if(creationPolicy == CreationPolicy.NonShared) {
-                        // Reading export.Value here creates one instance only to learn its
-                        // concrete type. Each later read of Value then calls that type's
-                        // parameterless constructor, so the type needs one.
-                        Expression<Func<TExtensionType>> factory = Expression.Lambda<Func<TExtensionType>>(Expression.New(export.Value.GetType()));
+                        // Each read of Value asks the container for the same export again, so
+                        // every instance is created and composed by the container.
+                        var definition = export.Definition;
+                        var factory = new Func<TExtensionType>(() => (TExtensionType)ExtensionResolver.Container.GetExports(exportDefinition).First(x => x.Definition == definition).Value);
 
-                        expressions.Add(Expression.Assign(elementAt, Expression.New(lazyCtor, factory, Expression.Constant(metaDataView))));
+                        expressions.Add(Expression.Assign(elementAt, Expression.New(lazyCtor, Expression.Constant(factory), Expression.Constant(metaDataView))));
                     }
                     else {
                         // A shared part is created once, captured, and returned to every caller.
