@@ -168,7 +168,7 @@ namespace BradaVan.Global.Prot.RawInput
 			// deserializing.
 			Array.Copy(Encoding.Default.GetBytes(string.Format("\r\n*RIF-{0:X2}*", (byte)Type)), 0, buffer, pos, 10);
 			pos += 10;
-			buffer[pos++] = RifVersion;
+			buffer[pos++] = (byte)(RifVersion | 0x10);
 			buffer[pos++] = (byte)Type;
 
 			buffer[pos++] = (byte) (hasCaseId ? 1 : 0);
@@ -231,6 +231,8 @@ namespace BradaVan.Global.Prot.RawInput
 				if (field == 0)
 				{ break; }
 				var fieldLength = stream.ReadByte();
+				if (field < 0 || fieldLength < 0)
+				{ return false; }
 				stream.Seek(fieldLength, SeekOrigin.Current);
 				if (stream.AtEof())
 				{ return false; }
