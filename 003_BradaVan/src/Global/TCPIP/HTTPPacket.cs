@@ -365,7 +365,7 @@ namespace BradaVan.Global.TCPIP
 			_multipartHttp = new HTTPPacket();
 		    byte[] byData = System.Text.Encoding.Default.GetBytes(_statusLine + "\r\n");
 			_multipartHttp.ProcessData(byData);
-			_multipartHttp.ProcessData(moreData);
+			NewXMixedReplaceData(moreData);
 		}
 
 		/// <summary>
