@@ -65,7 +65,7 @@ namespace BradaVan.Global.TCPIP.ProtocolUnits
 			{
 				mem.Position += 2;
 				ushort extensionLength = (ushort)(mem.ReadByte() * 256 + mem.ReadByte());
-				if(length - mem.Position < extensionLength * 4) 
+				if(length - (mem.Position - packetStart) < extensionLength * 4) 
 					throw new System.Exception("invalid extension header size");
 				mem.Position -= 4;
 				int len = (extensionLength + 1) * 4; 
