@@ -155,7 +155,7 @@ namespace BradaVan.Global.TCPIP
                         else
                         {
                             WebServerEngineEventArgs args = new WebServerEngineEventArgs(ctx.Request, ctx.Response);
-                            if (SynchronizeRequestEvent)
+                            if (SynchronizeRequestEvent && _mainContext != null)
                             {
                                 _mainContext.Send(x =>
                                     {
@@ -218,7 +218,11 @@ namespace BradaVan.Global.TCPIP
 
                 }
                 else
+                {
                     _readyEvent.Reset();
+                    if (!_contextQueue.IsEmpty)
+                        _readyEvent.Set();
+                }
             }
         }
 
