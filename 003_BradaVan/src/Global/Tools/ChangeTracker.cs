@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -17,6 +18,8 @@ namespace BradaVan.Global.Tools
         readonly T _object;
         T _clone;
         readonly Timer _timer;
+        // Reference-type objects on the current comparison path, per thread.
+        [ThreadStatic] static List<object> _ancestors;
 
         static readonly LogSource LS = LogSource.CreateDefault();
 
@@ -40,6 +43,7 @@ namespace BradaVan.Global.Tools
 
         void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
+            _ancestors = new List<object>();
             var result = Compare(_object, _clone);
             if (result != null) ChangeDetected(result);
         }
@@ -75,10 +79,12 @@ namespace BradaVan.Global.Tools
 
         /// <summary>
         /// Recursively compares primitives and strings by value, arrays by length and element,
-        /// enumerables in order, and other objects by every instance property and field.
+        /// enumerables in order, and other objects by every instance field and, for reference types,
+        /// every instance property.
         /// </summary>
         string Compare(object obj1, object obj2, string path = "")  // returns null when all is well
         {
+            if (obj1 == null && obj2 == null) return null;
             if (obj1 == null) return path + ": first object is null";
             if (obj2 == null) return path + ": second object is null";
             if (obj1.GetType() != obj2.GetType())
@@ -111,15 +117,17 @@ namespace BradaVan.Global.Tools
                 var e2 = result.GetEnumerator();
                 while (e1.MoveNext())
                 {
-                    // Only a shorter second sequence is reported; extra items in the second are
-                    // not.
                     if (!e2.MoveNext()) return path + ": enumerable size differs";
                     var msg = Compare(e1.Current, e2.Current, path);
                     if (msg != null) return msg;
                 }
+                if (e2.MoveNext()) return path + ": enumerable size differs";
             }
             else
             {
+                if (_ancestors.Exists(o => ReferenceEquals(o, obj1))) return null;
+                _ancestors.Add(obj1);
+                if (!objType.IsValueType)
                 foreach (PropertyInfo pi in objType.GetProperties(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
                 {
                     try
@@ -142,6 +150,7 @@ namespace BradaVan.Global.Tools
                     var result = Compare(vOld, vCur, itemPath);
                     if (result != null) return result;
                 }
+                _ancestors.RemoveAt(_ancestors.Count - 1);
             }
             return null;
         }
