@@ -21,10 +21,11 @@ namespace BradaVan.Global.Tools
         readonly Timer _timer = new Timer();
         readonly Timer _sizeChangedTimer = new Timer();
         /// <summary>
-        /// The counter is changed without synchronisation and is used only for size reports.
+        /// The counter is changed atomically and is used only for size reports.
         /// </summary>
         int _queueSize;
         int _lastSize;
+        int _ticking;
 
         public DelayQueue(TimeSpan delay)
         {
@@ -62,6 +63,10 @@ namespace BradaVan.Global.Tools
 
         void _timer_Tick(object sender, EventArgs e)
         {
+            if (System.Threading.Interlocked.CompareExchange(ref _ticking, 1, 0) != 0)
+                return;
+            try
+            {
             while (true)
             {
                 if (_queue.Count == 0)
@@ -72,17 +77,22 @@ namespace BradaVan.Global.Tools
                 
                 if (_queue.TryDequeue(out item))
                 {
-                    _queueSize -= 1;
+                    System.Threading.Interlocked.Decrement(ref _queueSize);
                     // DataReady runs on a timer thread; a slow handler delays later items.
                     DataReady?.Invoke(this, item.Data);
                 }
+            }
+            }
+            finally
+            {
+                System.Threading.Interlocked.Exchange(ref _ticking, 0);
             }
         }
 
         public void Enqueue(T data)
         {
             _queue.Enqueue(new DelayQueueItem { Data = data, InsertedAt = DateTime.UtcNow });
-            _queueSize += 1;
+            System.Threading.Interlocked.Increment(ref _queueSize);
         }
 
         class DelayQueueItem
