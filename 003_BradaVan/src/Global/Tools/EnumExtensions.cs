@@ -87,9 +87,9 @@ internal static class EnumExtensions<T> where T : struct, IComparable, IConverti
     {
         static Metadata()
         {
-            // ToDictionary throws when two members share a value, which makes this type unusable
-            // for enums with aliases.
-            metaEntries = entries.ToDictionary(e => e.Value, e => e.FieldInfo.GetCustomAttribute<TMeta>());
+            // Members sharing a value are grouped, and the first attribute found among them is
+            // used for that value.
+            metaEntries = entries.GroupBy(e => e.Value).ToDictionary(g => g.Key, g => g.Select(e => e.FieldInfo.GetCustomAttribute<TMeta>()).FirstOrDefault(a => a != null));
         }
 
         public static TMeta GetEntry(T key)
