@@ -568,10 +568,20 @@ public class Log
         catch (Exception ex)
         {
             // When loading fails, the previous DebugSources stay in place and the exception is
-            // written to a text file in the log folder.
-            var exceptionFile = Path.Combine(LogWriter.Config.LogFolder, "LoadLogSourcesException.txt");
-            Directory.CreateDirectory(LogWriter.Config.LogFolder);
-            File.WriteAllText(exceptionFile, ex.ToString());
+            // written to a text file in the log folder when the writer exists and the folder is writable.
+            DebugSources ??= Array.Empty<string>();
+            try
+            {
+                if (LogWriter != null)
+                {
+                    var exceptionFile = Path.Combine(LogWriter.Config.LogFolder, "LoadLogSourcesException.txt");
+                    Directory.CreateDirectory(LogWriter.Config.LogFolder);
+                    File.WriteAllText(exceptionFile, ex.ToString());
+                }
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 
