@@ -91,9 +91,10 @@ internal class LogFile : IDisposable
         }
         catch (IOException ex)
         {
-            // Sharing conflicts are detected by the English message text, so a localised message
-            // leads to a rethrow instead of false.
-            if (ex.Message.ToLower().Contains("another process"))
+            // Sharing conflicts are detected by the Win32 sharing or lock violation code, or by the
+            // English message text.
+            int errorCode = ex.HResult & 0xFFFF;
+            if (errorCode == 32 || errorCode == 33 || ex.Message.ToLower().Contains("another process"))
             {
                 return false;
             }
