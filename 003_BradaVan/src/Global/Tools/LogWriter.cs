@@ -26,7 +26,6 @@ namespace BradaVan.Global.Tools
         int _instanceCnt;
         LogFile _currentFile;
         string _currentFolder;
-        bool _error;
         bool _isDisposed;
 
         static readonly BlockingCollection<LogItem> Queue = new BlockingCollection<LogItem>();
@@ -244,8 +243,8 @@ namespace BradaVan.Global.Tools
         }
 
         /// <summary>
-        /// Returns false only when the queue is over its limit; from then on _error stays set and
-        /// later lines are silently skipped while still returning true.
+        /// Returns false only when the queue is over its limit; later lines are queued again once the
+        /// queue is back within its limit.
         /// </summary>
         public bool Write(byte[] data)
         {
@@ -257,12 +256,10 @@ namespace BradaVan.Global.Tools
                 if (Queue.Count > _cfg.MaxMessagesInMemoryQueue)
                 {
                     LastError = "Log Memory Queue Full.";
-                    _error = true;
                     return false;
                 }
 
-                if (!_error)
-                    Queue.Add(new LogItem {Data = data, Writer = this});
+                Queue.Add(new LogItem {Data = data, Writer = this});
             }
             catch
             {
