@@ -215,16 +215,20 @@ public class AdminService : IDisposable
   }
 
   /// <summary>
-  /// Sequence is Reset, Start, one Data command per block, then End. Replies to these commands are
-  /// not checked, and the empty result reads as success to LogError.
+  /// Sequence is Reset, Start, one Data command per block, then End. The first command that
+  /// replies with an error stops the sequence and its error is returned.
   /// </summary>
   public async Task<string?> Upload(Stream stream, string remoteFileName, Action<string> logFunction,
     Action<int> progressFunction)
   {
     logFunction("Uploading data...");
     
-    await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandReset, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
-    await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandStart, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
+    var r = await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandReset, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
+    if (!string.IsNullOrEmpty(r))
+      return r;
+    r = await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandStart, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
+    if (!string.IsNullOrEmpty(r))
+      return r;
 
     long streamSize = 0;
     long bytesSent = 0;
@@ -248,27 +252,34 @@ public class AdminService : IDisposable
     int read;
     while ((read = stream.Read(buffer, 0, buffer.Length)) > 0)
     {
-      await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandData, remoteFileName, buffer.GetSubset(0, read), DEFAULT_REQUEST_TIMEOUT_MS);
+      r = await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandData, remoteFileName, buffer.GetSubset(0, read), DEFAULT_REQUEST_TIMEOUT_MS);
+      if (!string.IsNullOrEmpty(r))
+        return r;
       bytesSent += read;
       if (sizeKnown)
         progressFunction((int)(100d*bytesSent / streamSize));
     }
       
-    await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandEnd, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
+    r = await SendUploadCommand(CancellationToken.None, AdminUploadCommand.UploadCommandEnd, remoteFileName, null, DEFAULT_REQUEST_TIMEOUT_MS);
+    if (!string.IsNullOrEmpty(r))
+      return r;
 
     logFunction("Uploading completed.");
     return "";
   }
 
   /// <summary>
-  /// Start returns the remote size. Data is pulled until an empty chunk arrives or the user
-  /// cancels, and End is sent after the loop.
+  /// Start returns the remote size. Data is pulled until an empty chunk arrives, the server
+  /// reports a failure or the user cancels, and End is sent after the loop.
   /// </summary>
   public async Task<string?> Download(string localFileName, string remoteFileName, Action<double>? progressCallback = null)
   {
     var sizeResp = await SendDownloadCommand(CancellationToken.None, AdminDownloadCommand.DownloadCommandStart, remoteFileName);
+    if (!sizeResp.Common.Success)
+      return sizeResp.Common.ErrorMessage;
     long fileSize = sizeResp.Size;
 
+    string? error = null;
     bool cancellationWasRequested = false;
     var prog = ProgressIndicator.ProgressWindow.Show("Downloading...");
     try
@@ -285,6 +296,11 @@ public class AdminService : IDisposable
           while (true)
           {
             var r = await SendDownloadCommand(CancellationToken.None, AdminDownloadCommand.DownloadCommandData, remoteFileName);
+            if (!r.Common.Success)
+            {
+              error = r.Common.ErrorMessage;
+              break;
+            }
             var bytes = r.Data.ToByteArray();
             len += bytes.Length;
             // Fraction from 0 to 1: 400,000 of 1,600,000 bytes gives 0.25. The window takes a
@@ -306,6 +322,11 @@ public class AdminService : IDisposable
     finally
     {
       prog.Remove();
+    }
+    if (error != null)
+    {
+      File.Delete(localFileName);
+      return error;
     }
     // A cancelled download deletes the partial file.
     if (cancellationWasRequested)
