@@ -140,7 +140,7 @@ public class AssetRepository : IDisposable, IAssetRepository, IGenericRepository
 
         ItemUpdated?.Invoke(this, new AssetUpdatedEventArgs(asset));
       }
-      else
+      else if (!e.UpdatedAsset.Deleted)
       {
         // An unknown id is a new asset and is added to both collections.
         asset = new AssetVM(e.UpdatedAsset, this);

@@ -52,7 +52,7 @@ namespace BradaVan.Radius.Client.Common.Channels
 
         /// <summary>
         /// Runs on the GUI thread because _items is bound to the UI. Monitoring is processed before
-        /// the list is touched. An unknown id is added as a new channel.
+        /// the list is touched. An unknown id that is not flagged deleted is added as a new channel.
         /// </summary>
         private void _proxy_Updated(object sender, ChannelsChannelUpdatedEvt e)
         {
@@ -76,7 +76,7 @@ namespace BradaVan.Radius.Client.Common.Channels
                         ItemUpdated?.Invoke(this, new ChannelUpdatedEventArgs(channel));
                     }
                 }
-                else
+                else if (!e.UpdatedChannel.Deleted)
                 {
                     channel = new ChannelVM(e.UpdatedChannel, _assetRepository);
                     _items.Add(channel);
@@ -86,11 +86,13 @@ namespace BradaVan.Radius.Client.Common.Channels
         }
 
         /// <summary>
-        /// Not marshalled to the GUI thread: the talker properties are set on whatever thread
-        /// raises the event. Events for channels that are not loaded are ignored.
+        /// Runs on the GUI thread because _items is bound to the UI. Events for channels that are
+        /// not loaded are ignored.
         /// </summary>
         private void _proxy_TalkerChanged(object sender, ChannelsTalkerChangedEvt e)
         {
+            Application.Current.Dispatcher?.Invoke(() =>
+            {
             var cid = new ChannelId(e.NetId);
             var uid = new Users.UserId(e.UserId);
             var channel = _items.FirstOrDefault(x => x.Id == cid);
@@ -110,6 +112,7 @@ namespace BradaVan.Radius.Client.Common.Channels
                 var name = _assetRepository.GetAssetName(uid);
                 channel.TalkerName = name;
             }
+            });
         }
 
         public event EventHandler<ChannelUpdatedEventArgs> ItemAdded;

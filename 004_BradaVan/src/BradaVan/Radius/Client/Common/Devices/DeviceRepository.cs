@@ -95,7 +95,7 @@ namespace BradaVan.Radius.Client.Common.Devices
                         ItemUpdated?.Invoke(this, new DeviceUpdatedEventArgs(item));
                     }
                 }
-                else
+                else if (!e.UpdatedDevice.Deleted)
                 {
                     // An unknown ID is added as a new device.
                     item = new DeviceVM(e.UpdatedDevice);

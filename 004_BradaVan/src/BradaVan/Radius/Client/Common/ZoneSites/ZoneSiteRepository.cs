@@ -131,6 +131,7 @@ namespace BradaVan.Radius.Client.Common.ZoneSites
                     return;
                 }
                 // else
+                if (e.UpdatedSite.Deleted) return;
                 item = new ZoneSiteVM(e.UpdatedSite);
                 _items.Add(item);
                 ItemAdded?.Invoke(this, new ZoneSiteUpdatedEventArgs(item));

@@ -63,7 +63,7 @@ namespace BradaVan.Radius.Client.Common.Users.Groups
 						ItemUpdated?.Invoke(this, new UserGroupUpdatedEventArgs(existed));
 					}
 				}
-				else
+				else if (!e.UpdatedUserGroup.Deleted)
 				{
 					var add = new UserGroupVM(e.UpdatedUserGroup);
 					_items.Add(add);

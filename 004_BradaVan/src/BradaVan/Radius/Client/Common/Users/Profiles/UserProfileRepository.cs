@@ -128,6 +128,7 @@ namespace BradaVan.Radius.Client.Common.Users.Profiles
                     ItemUpdated?.Invoke(this, new UserProfileUpdatedEventArgs(item));
                     return;
                 }
+                if (e.UpdatedUserProfile.Deleted) return;
                 item = new UserProfileVM(e.UpdatedUserProfile);
                 _items.Add(item);
                 ItemAdded?.Invoke(this, new UserProfileUpdatedEventArgs(item));
