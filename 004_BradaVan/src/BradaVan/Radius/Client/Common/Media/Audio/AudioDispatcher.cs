@@ -33,6 +33,7 @@ namespace BradaVan.Radius.Client.Common.Media.Audio
         /// reads.
         /// </summary>
         private AudioContributor[] _contributors = Array.Empty<AudioContributor>();
+        private readonly object _refreshLock = new object();
         /// <summary>
         /// Left and right mix sums as doubles; they are clipped only when converted to output.
         /// </summary>
@@ -86,37 +87,44 @@ namespace BradaVan.Radius.Client.Common.Media.Audio
 
         private void RefreshContributors()
         {
-            List<AudioContributor> newContributors = new List<AudioContributor>();
-
-            // ToArray takes a snapshot, so concurrent adds and removes cannot break the loop.
-            foreach (var depayloader in _allDepayloaders.Values.ToArray())
+            bool countChanged;
+            int newCount;
+            lock (_refreshLock)
             {
-                // Priority is SourceId / 100000000, e.g. 312345678 gives 3; ids below 100000000
-                // give 0.
-                AudioContributor ac = new AudioContributor
+                List<AudioContributor> newContributors = new List<AudioContributor>();
+
+                // ToArray takes a snapshot, so concurrent adds and removes cannot break the loop.
+                foreach (var depayloader in _allDepayloaders.Values.ToArray())
                 {
-                    AudioSource = depayloader,
-                    MixingLevel = _channelMixingLevelProvider.GetChannelMixingLevel(new ChannelId(depayloader.MediaNet.NetId)),
-                    Priority = depayloader.SourceId / 100000000
-                };
-                newContributors.Add(ac);
-            }
+                    // Priority is SourceId / 100000000, e.g. 312345678 gives 3; ids below 100000000
+                    // give 0.
+                    AudioContributor ac = new AudioContributor
+                    {
+                        AudioSource = depayloader,
+                        MixingLevel = _channelMixingLevelProvider.GetChannelMixingLevel(new ChannelId(depayloader.MediaNet.NetId)),
+                        Priority = depayloader.SourceId / 100000000
+                    };
+                    newContributors.Add(ac);
+                }
 
-            if (_warningToneActive )
-            {
-                // The tone is centred and has priority 0, so FillSampleBuffer drops it whenever
-                // any depayloader has a nonzero priority.
-                newContributors.Add(new AudioContributor { AudioSource = _warningTone, MixingLevel = ChannelMixingLevel.FullCenter, Priority = 0 });
-            }
+                if (_warningToneActive )
+                {
+                    // The tone is centred and has priority 0, so FillSampleBuffer drops it whenever
+                    // any depayloader has a nonzero priority.
+                    newContributors.Add(new AudioContributor { AudioSource = _warningTone, MixingLevel = ChannelMixingLevel.FullCenter, Priority = 0 });
+                }
 
-            // Check if the count of contributors has changed, for indicator display reasons
-            int curCount = _contributors.Length;
-            _contributors = newContributors.ToArray();
-            if (curCount != _contributors.Length)
+                // Check if the count of contributors has changed, for indicator display reasons
+                int curCount = _contributors.Length;
+                _contributors = newContributors.ToArray();
+                newCount = _contributors.Length;
+                countChanged = curCount != newCount;
+            }
+            if (countChanged)
             {
                 NumContributorsChanged?.Invoke(this, EventArgs.Empty);
             }
-            LS.WriteDebug("Num. Contributors: "+_contributors.Length);
+            LS.WriteDebug("Num. Contributors: "+newCount);
         }
 
         private void Tick()
