@@ -26,6 +26,7 @@ namespace BradaVan.Radius.Client.Common.Media.Audio
             _buffering = lowerLimit > 0;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public byte[] GetNextAudioBuffer()
         {
             // Allocate for the worst-case 640-byte buffer
