@@ -99,6 +99,10 @@ namespace BradaVan.Radius.Client.Common.Media
             _proxy.NetUpdated -= mediaApiClient_MediaNetUpdated;
             _proxy.TalkerChanged -= mediaApiClient_TalkerChanged;
             _proxy.Dispose();
+
+            foreach (var mediaEndpoint in _mediaEndpoints.Values)
+                mediaEndpoint.Stop();
+            _mediaEndpoints.Clear();
         }
 
         /// <summary>
