@@ -75,11 +75,17 @@ namespace BradaVan.Radius.Client.Common.Sites
                         SiteId = siteId,
                     };
                     // Requests run one after another, one per site.
-                    ChannelsGetSiteNameResp response = await _proxy.GetSiteNameAsync(request);
-                    if (response.Common.Success)
+                    try
                     {
-                        siteName = response.SiteName;
-                        _siteNameCache.TryAdd(siteId, siteName);
+                        ChannelsGetSiteNameResp response = await _proxy.GetSiteNameAsync(request);
+                        if (response.Common.Success)
+                        {
+                            siteName = response.SiteName;
+                            _siteNameCache.TryAdd(siteId, siteName);
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
                 tempSites.Add(new SiteVM(siteId, siteName));
