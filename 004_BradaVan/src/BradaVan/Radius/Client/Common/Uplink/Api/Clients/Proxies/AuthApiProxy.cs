@@ -309,7 +309,14 @@ namespace BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies
                     LS.WriteError("Server returned an 'invalid session id' error. re-authenticating...");
                     // Stops and restarts the session: logoff, cancel the loop, then a fresh logon
                     // with the stored credentials.
-                    await ResetSession();
+                    try
+                    {
+                        await ResetSession();
+                    }
+                    catch (Exception e)
+                    {
+                        LS.WriteError($"Err: ResetSession : {GetMessageFromException(e)}");
+                    }
                     break;
                 default:
                     // Unknown event kinds, including a PDU with no case set, are only logged.
