@@ -85,8 +85,23 @@ namespace BradaVan.Radius.Client.Common.Uplink
 		{
 			LS.Stopping();
 
-			await Session.Stop();
-			_tlc.Stop();
+			try
+			{
+				await Session.Stop();
+			}
+			catch (Exception ex)
+			{
+				LS.WriteException(ex);
+			}
+
+			try
+			{
+				_tlc.Stop();
+			}
+			catch (Exception ex)
+			{
+				LS.WriteException(ex);
+			}
 		}
 
 		private void Session_Connecting(object sender, EventArgs e)
