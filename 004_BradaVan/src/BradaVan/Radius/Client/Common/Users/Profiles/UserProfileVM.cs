@@ -16,7 +16,7 @@ namespace BradaVan.Radius.Client.Common.Users.Profiles
         }
 
         /// <summary>
-        /// Update swaps this without raising change notifications. UserProfileVM.Update raises an
+        /// Update swaps this and raises an all-properties change on this view model. UserProfileVM.Update raises an
         /// all-properties change on itself afterwards.
         /// </summary>
         AccessRights _dto;
@@ -136,6 +136,7 @@ namespace BradaVan.Radius.Client.Common.Users.Profiles
         public void Update(AccessRights dto)
         {
             _dto = dto;
+            OnPropertyChanged("");
         }
     }
     /// <summary>
