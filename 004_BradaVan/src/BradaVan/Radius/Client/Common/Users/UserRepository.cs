@@ -154,6 +154,7 @@ namespace BradaVan.Radius.Client.Common.Users
                     return;
                 }
                 // else
+                if (e.UpdatedUser.Deleted) return;
                 item = new UserVM(e.UpdatedUser);
                 _items.Add(item);
                 ItemAdded?.Invoke(this, new UserUpdatedEventArgs(item));
