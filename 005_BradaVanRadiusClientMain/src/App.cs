@@ -88,6 +88,7 @@ namespace BradaVan.Radius.Client.Main
                 if (!configProvider.Read(out var config, createIfDoesNotExist: true))
                 {
                     ErrorMessageBox.Show("Unable to read configuration file.");
+                    Current.Shutdown();
                     return;
                 }
 
@@ -129,6 +130,10 @@ namespace BradaVan.Radius.Client.Main
                 // OnStartup is async void, so exceptions here would otherwise reach the dispatcher
                 // rather than a caller.
                 LS.WriteException(ex);
+                _guiController?.Dispose();
+                _uplinkController?.Dispose();
+                _ssiServer?.Dispose();
+                Current.Shutdown();
             }
         }
     }
