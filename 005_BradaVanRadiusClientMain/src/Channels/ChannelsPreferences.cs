@@ -83,6 +83,7 @@ public class ChannelsPreferences : IDisposable
     /// </summary>
     private string? Compare(object? obj1, object? obj2, string path = "")
     {
+        if (obj1 == null && obj2 == null) return null;
         if (obj1 == null) return path + ": first object is null";
         if (obj2 == null) return path + ": second object is null";
 
@@ -151,6 +152,11 @@ public class ChannelsPreferences : IDisposable
                 }
 
                 index++;
+            }
+
+            if (iter2.MoveNext())
+            {
+                return path + ": enumerable size differs";
             }
         }
         else
