@@ -99,10 +99,10 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.AssetPicker
         private bool SiteFilter(object o)
         {
             if(o is not TopAssetVM groupAssetVm) 
-                return false;
+                return o is WrapPanelNewLineVM;
 
-            // A selected SiteId of 0 shows assets of every site; with no selection nothing
-            // matches, and the marker, not being a TopAssetVM, is always filtered out.
+            // A selected SiteId of 0 shows assets of every site; with no selection no asset
+            // matches, and the marker, not being a TopAssetVM, always passes.
             return (groupAssetVm.AssetVM.Id.SiteId == _siteSelection?.SelectedItem?.SiteId) || (_siteSelection?.SelectedItem?.SiteId == 0);
         }
 
