@@ -75,6 +75,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster.Bonus.Ship
         {
             InitializeComponent();
             DataContext = this;
+            SetControlSet();
             // Class handlers run for every Window and also for key events already marked handled,
             // so both ships see every key whatever has focus. Each constructed ship adds another
             // registration.
