@@ -206,7 +206,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster
 
         private void ChannelClusterView_OnMouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
+            System.Windows.Input.Mouse.OverrideCursor = null;
         }
     }
 }
