@@ -15,6 +15,8 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
     {
         static readonly LogSource LS = LogSource.CreateDefault();
 
+        private bool _leaving;
+
         protected override void OnStartup()
         {
             PatchMenu.AddButton(MenuButtonKind.Listen, false, false);
@@ -48,18 +50,22 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
 
         /// <summary>
         /// Async void: the idle state is entered only after all removals have been awaited, and an
-        /// exception thrown during removal skips that transition.
+        /// exception thrown during removal skips that transition. Clicks after Break or Cancel are
+        /// ignored.
         /// </summary>
         protected override async void OnMenuButtonClicked(PatchMenuButtonVM button)
         {
+            if (_leaving) return;
             switch (button.Kind)
             {
                 case MenuButtonKind.Break:
+                    _leaving = true;
                     await RemoveSelectedFromClusters();
                     Transition(new IdleMenuState());
                     break;
 
                 case MenuButtonKind.Cancel:
+                    _leaving = true;
                     Transition(new IdleMenuState());
                     break;
             }

@@ -10,6 +10,8 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
     /// </summary>
     internal class ListenMenuState : MenuState
     {
+        private bool _leaving;
+
         protected override void OnStartup()
         {
             PatchMenu.AddButton(MenuButtonKind.Listen, true, true);
@@ -39,9 +41,13 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
 
         protected override async void OnMenuButtonClicked(PatchMenuButtonVM button)
         {
+            // Clicks after Listen or Cancel are ignored, so the toggles run once and the state is
+            // left once.
+            if (_leaving) return;
             switch (button.Kind)
             {
                 case MenuButtonKind.Listen:
+                    _leaving = true;
 
                     // Only the picker's top items are read, so assets selected in the cluster area
                     // do not start or stop monitoring.
@@ -58,6 +64,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
                     Transition(new IdleMenuState());
                     break;
                 case MenuButtonKind.Cancel:
+                    _leaving = true;
                     Transition(new IdleMenuState());
                     break;
             }
