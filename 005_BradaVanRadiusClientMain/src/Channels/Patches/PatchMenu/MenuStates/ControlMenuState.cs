@@ -39,12 +39,18 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
             ClusterArea.SetEnabled(cmw => CanBeControlled(cmw.AssetWrapper.AssetVM));
         }
 
+        bool _toggleStarted;
+
         /// <summary>
-        /// Async void: returns to idle only after the toggle finishes, so a second pick made while
-        /// the first is waiting starts another toggle.
+        /// Async void: returns to idle only after the toggle finishes; picks made while the
+        /// first is waiting are ignored.
         /// </summary>
         async void AssetSelected(AssetVM assetVm)
         {
+            if (_toggleStarted)
+                return;
+            _toggleStarted = true;
+
             await ControlHeadManager.ToggleControlHead(assetVm);
 
             Transition(new IdleMenuState());
@@ -58,6 +64,9 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.PatchMenu.MenuStates
 
         protected override void OnMenuButtonClicked(PatchMenuButtonVM button)
         {
+            // A started toggle returns to idle itself.
+            if (_toggleStarted)
+                return;
             switch (button.Kind)
             {
                 // Clicking the selected Control button again leaves the mode, just as Cancel does.
