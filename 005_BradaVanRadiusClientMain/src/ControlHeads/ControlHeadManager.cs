@@ -167,8 +167,12 @@ namespace BradaVan.Radius.Client.Main.ControlHeads
             }
             var chtype = controlHeadType;
             // Returns null when no view model type carries a matching ControlHeadAttribute id;
-            // nothing here checks for that.
+            // such a device gets no panel.
             var newVm = ControlHeadVM.CreateByControlHeadId(chtype, _deviceRepository, _channelMixingLevelStore, deviceId, _mediaPttHandler, _prefs, _userIdProvider, _pttController);
+            if (newVm == null)
+            {
+                return;
+            }
             // Registered before the window exists so a repeated call during the awaits below
             // toggles instead of opening twice.
             _controlHeadVms.Add(deviceId, newVm);
