@@ -26,7 +26,8 @@ internal class ZoneSitesEditorVM : ViewModelBase, IDisposable
         Sites                                     =  new ListCollectionView(zoneSiteRepository.Items)
         {
             CustomSort = new StringWithTrailingNumberComparer(o => (o as ZoneSiteVM)?.Name),
-            IsLiveSorting = true
+            IsLiveSorting = true,
+            LiveSortingProperties = { nameof(ZoneSiteVM.Name) }
         };
         ZoneSiteEditorVM                          =  new ZoneSiteEditorVM(zoneSiteRepository, sessionProvider);
         SelectedItems.CollectionChanged           += SelectedItems_CollectionChanged;
