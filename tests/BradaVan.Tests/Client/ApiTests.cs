@@ -10,6 +10,7 @@ using BradaVan.Radius.Client.Common.Devices;
 using BradaVan.Radius.Client.Common.Media.MediaEndpoints.Tcp;
 using BradaVan.Radius.Client.Common.Network;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;
+using BradaVan.Radius.Client.Common.Users.Profiles;
 using BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.KduProtocol;
 using BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.KduProtocol.Pdus;
 using Xunit;
@@ -63,9 +64,18 @@ namespace BradaVan.Tests.Client
             await proxy.CreateUserGroupAsync(new UsermanagerCreateUserGroupReq { UserGroup = new UserGroup { DisplayName = "Night", ParentUserGroupId = Stub.Site | 1 } });
             var group = (await groups.Next(e => e.UpdatedUserGroup.DisplayName == "Night")).UpdatedUserGroup.UserGroupId;
             await proxy.CreateUserProfileAsync(new UsermanagerCreateUserProfileReq { UserProfile = new UserProfile { DisplayName = "Night shift", AccessRights = new AccessRights { CanLogonRadiusConsole = true } } });
-            var profile = (await profiles.Next(e => e.UpdatedUserProfile.DisplayName == "Night shift")).UpdatedUserProfile.UserProfileId;
+            var created = (await profiles.Next(e => e.UpdatedUserProfile.DisplayName == "Night shift")).UpdatedUserProfile;
+            var profile = created.UserProfileId;
             await proxy.RenameUserProfileAsync(new UsermanagerRenameUserProfileReq { UserProfileId = profile, NewName = "Late shift" });
             await profiles.Next(e => e.UpdatedUserProfile.UserProfileId == profile && e.UpdatedUserProfile.DisplayName == "Late shift");
+            // a rights change reaches the controls bound to the profile's rights
+            var shown = new UserProfileVM(created);
+            var changed = new List<string>();
+            shown.AccessRights.PropertyChanged += (_, e) => changed.Add(e.PropertyName);
+            await proxy.UpdateUserProfileAsync(new UsermanagerUpdateUserProfileReq { UserProfile = new UserProfile { UserProfileId = profile, DisplayName = "Late shift", AccessRights = new AccessRights { CanConfigureUsers = true } } });
+            shown.Update((await profiles.Next(e => e.UpdatedUserProfile.UserProfileId == profile && e.UpdatedUserProfile.AccessRights.CanConfigureUsers)).UpdatedUserProfile);
+            Assert.True(shown.AccessRights.CanConfigureUsers);
+            Assert.Contains("", changed);
 
             Assert.True((await proxy.CreateUserAsync(new UsermanagerCreateUserReq { User = new User { DisplayName = "Nina", LogonId = "nina", Password = "pw", UserGroupId = group, UserProfileId = { profile } } })).Common.Success);
             var user = (await users.Next(e => e.UpdatedUser.LogonId == "nina")).UpdatedUser.UserId;
