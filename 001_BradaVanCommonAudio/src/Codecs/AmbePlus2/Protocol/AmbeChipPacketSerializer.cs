@@ -52,7 +52,7 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2.Protocol
             }
             
             // the parity separator
-            res.WriteByte(0x2f);
+            res.WriteByte((byte)AmbeFieldIdentifier.PARITY);
 
             // parity itself
             res.WriteByte(GetParity(res.ToArray(), 1, res.Length));
@@ -111,7 +111,7 @@ namespace BradaVan.Common.Audio.Codecs.AmbePlus2.Protocol
                         _data[_dataPos] = buffer[i++];
                         if (++_dataPos == _size)
                         {
-                            if (_data[_data.Length - 2] != 0x2f)
+                            if ((AmbeFieldIdentifier)_data[_data.Length - 2] != AmbeFieldIdentifier.PARITY)
                             {
                                 DataError("parity marker not found.");
                                 _state = State.LookingForStartByte;
