@@ -66,6 +66,15 @@ namespace BradaVan.Common.Audio.Player
                     case ContentFormat.AudioMuLawMono:
                         waveFormat = WaveFormat.CreateMuLawFormat(8000, 1);
                         break;
+                    case ContentFormat.AudioMuLawStereo:
+                        waveFormat = WaveFormat.CreateMuLawFormat(8000, 2);
+                        break;
+                    case ContentFormat.AudioALawMono:
+                        waveFormat = WaveFormat.CreateALawFormat(8000, 1);
+                        break;
+                    case ContentFormat.AudioALawStereo:
+                        waveFormat = WaveFormat.CreateALawFormat(8000, 2);
+                        break;
                     case ContentFormat.Audio8K16PcmStereo:
                     case ContentFormat.AudioGsmStereo:
                         // Stereo 16-bit at 8 kHz: 8000*2*2 = 32000 bytes/s, block align 4.

@@ -59,6 +59,9 @@ namespace BradaVan.Common.Audio.Recorder
                             case ContentFormat.Audio16K16PcmMono:
                                 _waveFormat = WaveFormat.CreateCustomFormat(WaveFormatEncoding.Pcm, 16000, 1, 32000, 2, 16);
                                 break;
+                            case ContentFormat.Audio16K16PcmStereo:
+                                _waveFormat = WaveFormat.CreateCustomFormat(WaveFormatEncoding.Pcm, 16000, 2, 64000, 4, 16);
+                                break;
                             default:
                                 _waveFormat = WaveFormat.CreateCustomFormat(WaveFormatEncoding.Pcm, 8000, 1, 16000, 2, 16);
                                 break;

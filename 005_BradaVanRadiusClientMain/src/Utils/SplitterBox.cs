@@ -43,7 +43,8 @@ namespace BradaVan.Radius.Client.Main.Utils
             }
 
             index = 0;
-            foreach (var item in GetSplitterBoxMetadatas(this))
+            // A box may declare sections without any metadata.
+            foreach (var item in GetSplitterBoxMetadatas(this) ?? new SplitterBoxMetadataCollection())
             {
                 item.Index = index++;
                 // Set before the data context: a binding that shows the section hidden calls back

@@ -10,6 +10,7 @@ using BradaVan.Radius.Client.Common.Devices;
 using BradaVan.Radius.Client.Common.Media.MediaEndpoints.Tcp;
 using BradaVan.Radius.Client.Common.Network;
 using BradaVan.Radius.Client.Common.Uplink.Api.Clients.Proxies;
+using BradaVan.Radius.Client.Common.Users.Groups;
 using BradaVan.Radius.Client.Common.Users.Profiles;
 using BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.KduProtocol;
 using BradaVan.Radius.Client.Main.ControlHeads.HarrisKdu.KduProtocol.Pdus;
@@ -83,6 +84,9 @@ namespace BradaVan.Tests.Client
             await users.Next(e => e.UpdatedUser.UserId == user && e.UpdatedUser.Deleted);
             await proxy.DeleteUserProfileAsync(new UsermanagerDeleteUserProfileReq { UserProfileId = profile });
             await profiles.Next(e => e.UpdatedUserProfile.UserProfileId == profile && e.UpdatedUserProfile.Deleted);
+            // a refused group update reaches the editor as the server's error
+            using var groupRepository = new UserGroupRepository(proxy);
+            Assert.Contains("Unknown user group", await groupRepository.Update(new UserGroup { UserGroupId = 999, DisplayName = "Gone" }));
             await uplink.Stop();
             uplink.Dispose();
         }

@@ -468,7 +468,8 @@ namespace BradaVan.Global.TCPIP
 			}
 
 
-			if (_headers.GetValue("Content-Type", out target))
+			// A chunked body is taken apart by chunk first, whatever its content type.
+			if (_specialType != SpecialType.Chunked && _headers.GetValue("Content-Type", out target))
 			{
 				string contentt = "";
 				int i = target.IndexOf(';');

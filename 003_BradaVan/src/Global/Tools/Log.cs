@@ -25,6 +25,8 @@ public class Log
     private static readonly int __processId;
     private static bool __inactive;
     private static string __processName;
+    // Sources added at runtime, kept across the timer's reloads of the configured sources.
+    private static string[] __addedDebugSources = Array.Empty<string>();
 
     /// <summary>
     /// Optional event handler to receive notifications when log lines are created.
@@ -453,6 +455,7 @@ public class Log
                 break;
         }
 
+        __addedDebugSources = __addedDebugSources.Union(new[] { sourceName }).ToArray();
         if (!DebugSources.Contains(sourceName))
         {
             // A new array replaces the old one instead of modifying it, so readers iterating
@@ -467,6 +470,7 @@ public class Log
     /// <param name="sourceName">The source name.</param>
     public static void RemoveDebugSource(string sourceName)
     {
+        __addedDebugSources = __addedDebugSources.Where(x => x != sourceName).ToArray();
         if (DebugSources.Contains(sourceName))
         {
             var newDebugSources = DebugSources.ToList();
@@ -563,7 +567,7 @@ public class Log
     {
         try
         {
-            DebugSources = __dlsProvider.GetAllDls().ToArray();
+            DebugSources = __dlsProvider.GetAllDls().Union(__addedDebugSources).ToArray();
         }
         catch (Exception ex)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace BradaVan.Global.Tools{
     /// <summary>
@@ -17,8 +18,10 @@ namespace BradaVan.Global.Tools{
 
         /// <summary>
         /// A handle may be registered only once; reusing a live handle throws. Several handles may
-        /// share one key and get the same object.
+        /// share one key and get the same object. Register and Deregister run one at a time, so an
+        /// object is created once per key and never handed out once disposed.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public TObject Register(TObjectKey objectKey, Guid handle){
             if (_registrationsById.ContainsKey(handle)){
                 throw new ArgumentException("Invalid registration handle received.");
@@ -42,6 +45,7 @@ namespace BradaVan.Global.Tools{
             return o;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Deregister(Guid handle){
             TObjectKey objectKey;
             if (!_registrationsById.TryRemove(handle, out objectKey)){
@@ -59,8 +63,6 @@ namespace BradaVan.Global.Tools{
 
             // remove the object if no further users registered for it ...
             TObject obj;
-            // Dispose runs before removal, so a lookup in between can still see the disposed
-            // object.
             if (registrations.Count == 0 && _objects.TryGetValue(objectKey, out obj)){
                 obj.Dispose();
                 TObject dummy;

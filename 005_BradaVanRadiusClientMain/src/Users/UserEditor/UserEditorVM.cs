@@ -124,10 +124,13 @@ public class UserEditorVM : DetailEditorVM
         };
         user.UserProfileId.AddRange(UserProfiles.Select(x => x.Id.InternalId));
         
-        await _userRepository.Update(user);
-
-        // Modified is cleared after the await even if the update did not succeed, because the
-        // result is not checked.
+        var error = await _userRepository.Update(user);
+        if (!string.IsNullOrEmpty(error))
+        {
+            // Modified stays set, so the edits are kept and can be applied again.
+            Io.ShowErrorMessage(error);
+            return;
+        }
         Modified = false;
     }
 

@@ -68,8 +68,8 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
 
         private void _userRepository_Loaded(object sender, EventArgs e)
         {
-            // Nodes are appended without clearing RootNodes first, so a Loaded event on a tree
-            // that is not empty adds a second copy of every node.
+            // The tree built in the constructor is cleared first, so no node is added twice.
+            SyTreeVM.RootNodes.Clear();
             RebuildTree();
         }
 
@@ -287,8 +287,9 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
                 UserEditorVM.Name = item.Name;
             }
 
-            // Check if parent has changed
-            if (currentNode.Parent != null && ((UserGroupVM)((UsersEditorTreeNodeVM)currentNode.Parent).NodeItem).Id != item.ParentUserGroupId)
+            // Check if parent has changed; a root group's parent id is 0
+            var parentId = currentNode.Parent == null ? new UserGroupId(0) : ((UserGroupVM)((UsersEditorTreeNodeVM)currentNode.Parent).NodeItem).Id;
+            if (parentId != item.ParentUserGroupId)
             {
                 var parent = FindGroupNode(item.ParentUserGroupId);
                 // If the new parent group is not in the tree yet, the node stays where it is.
@@ -296,7 +297,7 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
                 {
                     return;
                 }
-                currentNode.Parent.ChildNodes.Remove(currentNode);
+                (currentNode.Parent?.ChildNodes ?? SyTreeVM.RootNodes).Remove(currentNode);
                 // The node is created again from a fresh lookup so that a moved group keeps its
                 // whole subtree; the old node objects are discarded.
                 var lookup = GetLookup();
@@ -342,7 +343,7 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
             return SelectedNodeVM?.NodeItem is UserGroupVM;
         }
 
-        private void AddUser(object c)
+        private async void AddUser(object c)
         {
             var newUser = new User
             {
@@ -355,7 +356,11 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
             // This is set before Create so that the Add notification, which may be raised during
             // Create, finds it.
             _renameNextAddtionWithName = newUser.DisplayName;
-            _userRepository.Create(newUser);
+            var error = await _userRepository.Create(newUser);
+            if (!string.IsNullOrEmpty(error))
+            {
+                Io.ShowErrorMessage(error);
+            }
         }
 
         /// <summary>
@@ -393,7 +398,7 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
             return SelectedNodeVM?.NodeItem is UserGroupVM;
         }
 
-        private void AddUserGroup(object c)
+        private async void AddUserGroup(object c)
         {
             var newUserGroup = new UserGroup
             {
@@ -402,14 +407,18 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
                 ParentUserGroupId = ((UserGroupVM)SelectedNodeVM.NodeItem).Id.InternalId,
             };
             _renameNextAddtionWithName = newUserGroup.DisplayName;
-            _userRepository.UserGroups.Create(newUserGroup);
+            var error = await _userRepository.UserGroups.Create(newUserGroup);
+            if (!string.IsNullOrEmpty(error))
+            {
+                Io.ShowErrorMessage(error);
+            }
         }
 
         private void DoubleClick(object obj)
         {
         }
 
-        private void Drop(SyTreeNodeVM syTreeDropNode, string arg2)
+        private async void Drop(SyTreeNodeVM syTreeDropNode, string arg2)
         {
             var draggedNode = SelectedNodeVM;
             var dropNode = (UsersEditorTreeNodeVM)syTreeDropNode;
@@ -425,14 +434,22 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
                 // ItemUpdated event comes back.
                 var dto = draggedGroupItem.Dto;
                 dto.ParentUserGroupId = ((UserGroupVM)dropNode.NodeItem).Id.InternalId;
-                _userRepository.UserGroups.Update(dto);
+                var error = await _userRepository.UserGroups.Update(dto);
+                if (!string.IsNullOrEmpty(error))
+                {
+                    Io.ShowErrorMessage(error);
+                }
                 return;
             }
             if (draggedNode.NodeItem is UserVM draggedUserItem)
             {
                 var dto = draggedUserItem.Dto;
                 dto.UserGroupId = ((UserGroupVM)dropNode.NodeItem).Id.InternalId;
-                _userRepository.Update(dto);
+                var error = await _userRepository.Update(dto);
+                if (!string.IsNullOrEmpty(error))
+                {
+                    Io.ShowErrorMessage(error);
+                }
                 return;
             }
         }

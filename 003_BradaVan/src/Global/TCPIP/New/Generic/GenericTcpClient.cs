@@ -419,6 +419,9 @@ public class GenericTcpClient<TPdu> : IPduClient<TPdu>, ISsiObject {
 			chain.ChainPolicy.VerificationFlags = X509VerificationFlags.IgnoreCtlNotTimeValid | X509VerificationFlags.IgnoreEndRevocationUnknown | X509VerificationFlags.IgnoreCertificateAuthorityRevocationUnknown;
 		}
 		isValid = chain.Build(cert);
+		// Only the program's own certificates above may name another host; the client reaches them by address.
+		if(!commonName.ToLower().StartsWith(this.TlsCnPrefix) && (sslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0)
+			isValid = false;
 
 		LS.WriteDebug("Verifying Remote Certificate: " + commonName + " : " + (isValid ? "IsValid" : "Failed Verification") + " ");
 		return isValid;

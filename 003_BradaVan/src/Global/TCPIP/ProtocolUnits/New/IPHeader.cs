@@ -117,8 +117,7 @@ namespace BradaVan.Global.TCPIP.ProtocolUnits.New
         private void ParseIPV6(byte[] data, int offset, int size)
         {
             var offs = offset;
-            // The fixed 40-byte header must be present before any field is read; HeaderSize is
-            // left at zero for IPv6.
+            // The fixed 40-byte header must be present before any field is read.
             if (size < IpV6HeaderLength)
             {
                 throw new Exception("not enough data for IPv6 header.");
@@ -130,6 +129,7 @@ namespace BradaVan.Global.TCPIP.ProtocolUnits.New
             // nibble of byte 1.
             TrafficClass = ((helper & 0x0f) << 4) | (helper2 >> 4);
             FlowLabel = ((helper2 & 0x0f) << 16) + (data[offs++] << 8) + data[offs++];
+            HeaderSize = IpV6HeaderLength;
             PayloadOffset = offset + IpV6HeaderLength;
             // Payload length includes any extension headers, so PayloadOffset may point at an
             // extension header rather than the upper-layer protocol.

@@ -23,8 +23,7 @@ namespace BradaVan.Global.TCPIP.ProtocolUnits.New
             }
 
             Header = new IpHeader(data, offset, size);
-            // Payload length uses the captured size, not PacketSize; for IPv6 HeaderSize is zero,
-            // so the whole input is copied.
+            // Payload length uses the captured size, not PacketSize.
             Payload = new byte[size - Header.HeaderSize];
             Array.Copy(data, offset + Header.HeaderSize, Payload, 0, Payload.Length);
         }

@@ -12,7 +12,7 @@ namespace BradaVan.Radius.Client.Common.Users
     {
         IUserGroupRepository UserGroups { get; }
         IUserProfileRepository UserProfiles { get; }
-        Task Create(User dto);
-        Task Update(User dto);
+        Task<string> Create(User dto);
+        Task<string> Update(User dto);
     }
 }

@@ -86,16 +86,16 @@ namespace BradaVan.Radius.Client.Common.Users
         public IUserProfileRepository UserProfiles { get; }
 
         /// <summary>
-        /// Create and Update discard the server reply. The list changes only when the push event
-        /// arrives.
+        /// Create and Update return the server's error, or null on success. The list changes only
+        /// when the push event arrives.
         /// </summary>
-        public async Task Create(User dto)
+        public async Task<string> Create(User dto)
         {
-            await _proxy.CreateUserAsync(new UsermanagerCreateUserReq { User = dto });
+            return await _proxy.CreateUserAsyncStr(new UsermanagerCreateUserReq { User = dto });
         }
-        public async Task Update(User dto)
+        public async Task<string> Update(User dto)
         {
-            await _proxy.UpdateUserAsync(new UsermanagerUpdateUserReq { User = dto });
+            return await _proxy.UpdateUserAsyncStr(new UsermanagerUpdateUserReq { User = dto });
         }
         readonly ObservableCollection<UserVM> _items = new ObservableCollection<UserVM>();
 

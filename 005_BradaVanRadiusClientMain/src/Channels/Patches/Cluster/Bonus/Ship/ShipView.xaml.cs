@@ -66,6 +66,7 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster.Bonus.Ship
 
         private readonly DispatcherTimer _updateTimer = new DispatcherTimer(DispatcherPriority.Render);
 
+        private Window _window;
         private bool _rightDown;
         private bool _leftDown;
         private bool _boosterDown;
@@ -76,17 +77,25 @@ namespace BradaVan.Radius.Client.Main.Channels.Patches.Cluster.Bonus.Ship
             InitializeComponent();
             DataContext = this;
             SetControlSet();
-            // Class handlers run for every Window and also for key events already marked handled,
-            // so both ships see every key whatever has focus. Each constructed ship adds another
-            // registration.
-            EventManager.RegisterClassHandler(typeof(Window), Keyboard.KeyDownEvent, new KeyEventHandler(KeyDownHandler),
-                true);
-            EventManager.RegisterClassHandler(typeof(Window), Keyboard.KeyUpEvent, new KeyEventHandler(KeyUpHandler),
-                true);
+            // The window's handlers also see key events already marked handled, so both ships see
+            // every key whatever has focus. They and the timer run only while the ship is loaded,
+            // so a closed view is released.
+            Loaded += (s, e) =>
+            {
+                _window = Window.GetWindow(this);
+                _window?.AddHandler(Keyboard.KeyDownEvent, new KeyEventHandler(KeyDownHandler), true);
+                _window?.AddHandler(Keyboard.KeyUpEvent, new KeyEventHandler(KeyUpHandler), true);
+                _updateTimer.Start();
+            };
+            Unloaded += (s, e) =>
+            {
+                _window?.RemoveHandler(Keyboard.KeyDownEvent, new KeyEventHandler(KeyDownHandler));
+                _window?.RemoveHandler(Keyboard.KeyUpEvent, new KeyEventHandler(KeyUpHandler));
+                _updateTimer.Stop();
+            };
             _updateTimer.Tick += _updateTimer_Tick;
             // 20 ms is about 50 ticks per second; every speed, drag and turn constant is per tick.
             _updateTimer.Interval = TimeSpan.FromMilliseconds(20);
-            _updateTimer.Start();
 
             _player.Initialize(ContentFormat.Wav11025, TimeSpan.FromMilliseconds(5000));
         }

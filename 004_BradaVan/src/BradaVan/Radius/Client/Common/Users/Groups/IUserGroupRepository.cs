@@ -8,7 +8,7 @@ namespace BradaVan.Radius.Client.Common.Users.Groups
     public interface IUserGroupRepository : IGenericRepository<UserGroupUpdatedEventArgs, UserGroupVM, UserGroupId>, IDisposable
     {
         void PopulateGroups(IEnumerable<UserGroup> groups);
-        Task Create(UserGroup dto);
-        Task Update(UserGroup dto);
+        Task<string> Create(UserGroup dto);
+        Task<string> Update(UserGroup dto);
     }
 }

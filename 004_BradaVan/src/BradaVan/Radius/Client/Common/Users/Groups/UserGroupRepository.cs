@@ -103,22 +103,22 @@ namespace BradaVan.Radius.Client.Common.Users.Groups
 			return ret;
 		}
 
-		public async Task Create(UserGroup dto)
+		public async Task<string> Create(UserGroup dto)
 		{
 			var req = new UsermanagerCreateUserGroupReq
 			{
 				UserGroup = dto
 			};
-			await _proxy.CreateUserGroupAsyncStr(req);
+			return await _proxy.CreateUserGroupAsyncStr(req);
 		}
 
-		public async Task Update(UserGroup dto)
+		public async Task<string> Update(UserGroup dto)
 		{
 			var req = new UsermanagerUpdateUserGroupReq
 			{
 				UserGroup = dto
 			};
-			await _proxy.UpdateUserGroupAsyncStr(req);
+			return await _proxy.UpdateUserGroupAsyncStr(req);
 		}
 
 
