@@ -428,29 +428,24 @@ namespace BradaVan.Radius.Client.Main.Users.UserEditor
             {
                 return;
             }
+            var error = "";
             if (draggedNode.NodeItem is UserGroupVM draggedGroupItem)
             {
                 // The edited DTO is sent to the repository; the tree changes only when the
                 // ItemUpdated event comes back.
                 var dto = draggedGroupItem.Dto;
                 dto.ParentUserGroupId = ((UserGroupVM)dropNode.NodeItem).Id.InternalId;
-                var error = await _userRepository.UserGroups.Update(dto);
-                if (!string.IsNullOrEmpty(error))
-                {
-                    Io.ShowErrorMessage(error);
-                }
-                return;
+                error = await _userRepository.UserGroups.Update(dto);
             }
-            if (draggedNode.NodeItem is UserVM draggedUserItem)
+            else if (draggedNode.NodeItem is UserVM draggedUserItem)
             {
                 var dto = draggedUserItem.Dto;
                 dto.UserGroupId = ((UserGroupVM)dropNode.NodeItem).Id.InternalId;
-                var error = await _userRepository.Update(dto);
-                if (!string.IsNullOrEmpty(error))
-                {
-                    Io.ShowErrorMessage(error);
-                }
-                return;
+                error = await _userRepository.Update(dto);
+            }
+            if (!string.IsNullOrEmpty(error))
+            {
+                Io.ShowErrorMessage(error);
             }
         }
 
